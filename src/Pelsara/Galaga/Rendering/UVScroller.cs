@@ -1,0 +1,42 @@
+using UnityEngine;
+
+namespace Pelsara.Galaga.Rendering
+{
+	public class UVScroller : UnityEngine.MonoBehaviour
+	{
+		[SerializeField]
+		private Vector2 scrollSpeed;
+
+		[SerializeField]
+		private bool useRealTime;
+		
+		private Renderer meshRenderer;
+		private Vector2 textureOffset = Vector2.zero;
+		private float time;
+
+		private void Awake()
+		{
+			meshRenderer = GetComponent<Renderer>();
+		}
+
+		void Update()
+		{
+			if (useRealTime)
+			{
+				// Unscaled time keeps the texture scrolling while the time scale is zero.
+				time = Time.unscaledDeltaTime;
+			}
+			else
+			{
+				time = Time.deltaTime;
+			}
+
+			// The modulo keeps the offset within (-1, 1) so precision is not lost over long runs.
+			// Negative speeds give negative offsets.
+			textureOffset.x = (textureOffset.x + time * scrollSpeed.x) % 1;
+			textureOffset.y = (textureOffset.y + time * scrollSpeed.y) % 1;
+
+			meshRenderer.material.mainTextureOffset = textureOffset;
+		}
+	}
+}

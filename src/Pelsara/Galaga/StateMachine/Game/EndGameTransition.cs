@@ -1,0 +1,7 @@
+namespace Pelsara.Galaga.StateMachine.Game
+{
+    /// <summary>
+    /// Moves EndGameState to GameOverGameState.
+    /// </summary>
+    public class EndGameTransition : GameTransition { }
+}

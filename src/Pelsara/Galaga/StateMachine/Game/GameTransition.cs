@@ -1,0 +1,7 @@
+namespace Pelsara.Galaga.StateMachine.Game
+{
+    /// <summary>
+    /// Base type for transitions between top-level game states.
+    /// </summary>
+    public class GameTransition : Transition { }
+}

@@ -1,0 +1,7 @@
+namespace Pelsara.Galaga.StateMachine.Game 
+{
+    /// <summary>
+    /// Initial game state; initialization moves it to the menu.
+    /// </summary>
+    public class StartUpGameState : GameState { }
+}

@@ -1,0 +1,7 @@
+namespace Pelsara.Galaga.StateMachine.Play 
+{
+    /// <summary>
+    /// Entered from intro-done, stage or hyperspace by ToBossPlayTransition.
+    /// </summary>
+    public class BossPlayState : PlayState {}
+}

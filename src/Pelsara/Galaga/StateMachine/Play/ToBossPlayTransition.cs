@@ -1,0 +1,7 @@
+namespace Pelsara.Galaga.StateMachine.Play
+{
+    /// <summary>
+    /// Valid from intro-done, stage and hyperspace, but never from boss.
+    /// </summary>
+    public class ToBossPlayTransition : PlayTransition {}
+}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Pelsara.Framework.Routines;
-using DG.Tweening;
 
 [RequireComponent(typeof(Animation))]
 public class PlayAnimationUnscaled : MonoBehaviour

@@ -2,7 +2,6 @@ using Pelsara.Framework.Audio;
 using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Framework.Routines;
 using Pelsara.Framework.Utilities;
-using Pelsara.Framework.Core.ServiceLocator.Extensions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using Pelsara.Framework.Routines;
 using UnityEngine;
-using DG.Tweening;
 
 namespace Pelsara.Galaga.Animations
 {

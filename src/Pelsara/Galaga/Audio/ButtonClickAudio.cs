@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 using Pelsara.Framework.Audio;
 using Pelsara.Framework.Core.ServiceLocator;
-using DG.Tweening;
 
 namespace Pelsara.Galaga.Audio
 {

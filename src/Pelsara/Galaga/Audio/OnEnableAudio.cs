@@ -2,7 +2,6 @@ using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Framework.Audio;
 using Pelsara.Galaga.Pooling;
 using UnityEngine;
-using DG.Tweening;
 
 namespace Pelsara.Galaga.Audio
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using Pelsara.Galaga.Pooling;
 using Pelsara.Framework.Audio;
 using Pelsara.Framework.Core.ServiceLocator;
-using DG.Tweening;
 
 namespace Pelsara.Galaga.Audio
 {

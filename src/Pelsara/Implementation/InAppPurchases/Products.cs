@@ -3,7 +3,7 @@ namespace Pelsara.Implementation.InAppPurchases {
 		Money, Credits
 	}
 
-    public static class Products {
+    namespace Products {
 		public enum ProductStatus {
 			Unobtained, 
 			GrantedByDefault,

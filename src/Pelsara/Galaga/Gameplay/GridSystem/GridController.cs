@@ -6,7 +6,6 @@ using Pelsara.Framework.Localization;
 using Pelsara.Framework.Routines;
 using Pelsara.Galaga.Data;
 using Pelsara.Galaga.Extensions;
-using Pelsara.Galaga.Metagame.Leaderboard;
 using Pelsara.Galaga.StateMachine;
 using Pelsara.Galaga.StateMachine.Game;
 using UnityEngine;

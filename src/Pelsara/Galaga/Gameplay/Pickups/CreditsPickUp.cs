@@ -1,6 +1,5 @@
 using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Framework.Localization;
-using Pelsara.Framework.Utils;
 using Pelsara.Galaga.Gameplay.PlayerData;
 using Pelsara.Galaga.Gameplay.Sector;
 using Pelsara.Galaga.Metagame.Currency;

@@ -1,5 +1,4 @@
 using Pelsara.Framework.Localization;
-using Pelsara.Framework.Utils;
 using Pelsara.Galaga.UI.InGame;
 
 namespace Pelsara.Galaga.Gameplay.Pickups

@@ -1,12 +1,9 @@
 using System;
 using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Framework.Routines;
-using Pelsara.Framework.ServiceWatchers;
 using Pelsara.Framework.TweakPanel;
 using Pelsara.Galaga.Data.Maple;
-using Pelsara.Galaga.Debugging;
 using Pelsara.Galaga.Gameplay;
-using Pelsara.Galaga.Gameplay.Field;
 using Pelsara.Galaga.Gameplay.PlayerData;
 using Pelsara.Galaga.Gameplay.Sector;
 using Pelsara.Galaga.Gameplay.Ship;

@@ -2,7 +2,6 @@ using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Framework.Localization.UI;
 using Pelsara.Framework.Localization.Utils;
 using Pelsara.Galaga.Data.Missions;
-using Pelsara.Galaga.Debugging;
 using Pelsara.Galaga.Gameplay.PlayerData;
 using Pelsara.Galaga.UI.Screens.Missions;
 using System;

@@ -10,7 +10,6 @@ using Pelsara.Galaga.Gameplay.Ship.Player;
 using Pelsara.Galaga.Gameplay.Visuals;
 using Pelsara.Galaga.UI.Widgets;
 using System;
-using Pelsara.Framework.Core.AudioManagement;
 using System.Collections;
 using Pelsara.Galaga.Notifications;
 using System.Collections.Generic;

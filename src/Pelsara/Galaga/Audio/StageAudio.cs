@@ -1,0 +1,22 @@
+using Pelsara.Framework.Audio;
+using Pelsara.Framework.Core.ServiceLocator;
+using UnityEngine;
+
+namespace Pelsara.Galaga.Audio
+{
+    /// <summary>
+    /// Plays the music of the menu and the stages.
+    /// </summary>
+    public class StageAudio : MonoBehaviour
+    {
+        [SerializeField]
+        private AudioContext menuMusic;
+
+        private ServiceReference<IAudioService> audioService;
+
+        public void PlayMenuMusic()
+        {
+            audioService.Reference.PlaySound(menuMusic);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+namespace Pelsara.Galaga.Gameplay.Stage
+{
+    /// <summary>
+    /// Runs the stages of a run in order and reports how far the run has come.
+    /// </summary>
+    public class StageFlow : MonoBehaviour
+    {
+        public delegate void StartedStageDelegate(StageFlow stageFlow, Stage stage);
+
+        public event StartedStageDelegate OnStartedStageEvent;
+
+        /// <summary>
+        /// Progress through the current sector, from 0 to 1.
+        /// </summary>
+        public float Progress
+        {
+            get
+            {
+                // TODO StageFlow.Progress: progress of the run through the current sector.
+                return 0f;
+            }
+        }
+
+        private void DispatchStartedStage(Stage stage)
+        {
+            if (OnStartedStageEvent != null)
+                OnStartedStageEvent(this, stage);
+        }
+    }
+}

@@ -1,0 +1,68 @@
+// Part of the Unity stand-in: ParticleSystem, which keeps its playing state and time (no particles).
+namespace UnityEngine
+{
+    public sealed class ParticleSystem : Component
+    {
+        [SerializeField]
+        private float systemDuration = 5f;
+        [SerializeField]
+        private bool systemLoop = true;
+
+        private bool playing;
+        private float systemTime;
+
+        /// <summary>
+        /// Seconds one cycle of the system lasts.
+        /// </summary>
+        public float duration
+        {
+            get { return systemDuration; }
+            set { systemDuration = value; }
+        }
+
+        public bool loop
+        {
+            get { return systemLoop; }
+            set { systemLoop = value; }
+        }
+
+        public bool isPlaying
+        {
+            get { return playing; }
+        }
+
+        /// <summary>
+        /// Starts the system from the beginning unless it is already playing.
+        /// </summary>
+        public void Play()
+        {
+            if (!playing)
+            {
+                systemTime = 0f;
+            }
+            playing = true;
+        }
+
+        public void Stop()
+        {
+            playing = false;
+        }
+
+        /// <summary>
+        /// Scaled time moves the system; without loop it stops after one duration.
+        /// </summary>
+        protected internal override void EngineTick(float deltaTime, float unscaledDeltaTime)
+        {
+            if (!playing)
+            {
+                return;
+            }
+
+            systemTime += deltaTime;
+            if (!systemLoop && systemTime >= systemDuration)
+            {
+                playing = false;
+            }
+        }
+    }
+}

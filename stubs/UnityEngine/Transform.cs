@@ -92,6 +92,19 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Moves this transform to the end of its parent's children.
+        /// </summary>
+        public void SetAsLastSibling()
+        {
+            if (parentTransform is null)
+            {
+                return;
+            }
+            parentTransform.children.Remove(this);
+            parentTransform.children.Add(this);
+        }
+
+        /// <summary>
         /// Moves under the parent (null: to the root), keeping the world position, rotation and scale.
         /// </summary>
         public void SetParent(Transform parent)

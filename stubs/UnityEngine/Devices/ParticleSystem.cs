@@ -49,6 +49,24 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Moves the system on by t seconds (from the start with restart) and leaves it paused, as Unity does;
+        /// withChildren moves the systems below it too.
+        /// </summary>
+        public void Simulate(float t, bool withChildren, bool restart)
+        {
+            ParticleSystem[] systems = withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this };
+            for (int i = 0; i < systems.Length; i++)
+            {
+                if (restart)
+                {
+                    systems[i].systemTime = 0f;
+                }
+                systems[i].systemTime += t;
+                systems[i].playing = false;
+            }
+        }
+
+        /// <summary>
         /// Scaled time moves the system; without loop it stops after one duration.
         /// </summary>
         protected internal override void EngineTick(float deltaTime, float unscaledDeltaTime)

@@ -36,6 +36,9 @@ namespace Pelsara.Galaga.Data
         private int christmasShipCapsuleAmount;
 
         [SerializeField]
+        private float freeRewardChestCooldownInHours;
+
+        [SerializeField]
         private GachaItemsConfig gachaItemsConfig;
 
         [SerializeField]
@@ -65,6 +68,11 @@ namespace Pelsara.Galaga.Data
         public int WelcomePackCoinAmount { get { return welcomePackCoinAmount; } }
         public int ChristmasShipCoinAmount { get { return christmasShipCoinAmount; } }
         public int ChristmasShipCapsuleAmount { get { return christmasShipCapsuleAmount; } }
+
+        /// <summary>
+        /// Hours after install until the free reward chest is ready.
+        /// </summary>
+        public float FreeRewardChestCooldownInHours { get { return freeRewardChestCooldownInHours; } }
 
         public GachaItemsConfig GachaItemsConfig { get { return gachaItemsConfig; } }
         public MapleSpawningConfig MapleSpawningConfig { get { return mapleSpawningConfig; } }

@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Text.Json;
 using UnityEngine;
 
@@ -12,7 +14,8 @@ namespace Pelsara.Galaga.Data
     /// Fills data objects from JSON files under Resources, as Unity's serializer fills an asset: fields are
     /// set by name (public ones and private [SerializeField] ones, base classes included), enums by name or
     /// number, sprites by name, nested objects and arrays in place; serialized fields the file leaves out
-    /// keep their default, and null arrays, strings and nested objects become empty ones.
+    /// keep their default, and null arrays, strings and nested objects become empty ones. ToJson writes the
+    /// same fields back, for the save data.
     /// </summary>
     public static class ConfigLoader
     {
@@ -71,6 +74,89 @@ namespace Pelsara.Galaga.Data
                 }
             }
             FillEmpty(target, depth);
+            ISerializationCallbackReceiver receiver = target as ISerializationCallbackReceiver;
+            if (receiver != null)
+            {
+                receiver.OnAfterDeserialize();
+            }
+        }
+
+        /// <summary>
+        /// The target's serialized fields as indented JSON, in the form Populate reads back.
+        /// </summary>
+        public static string ToJson(object target)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                using (Utf8JsonWriter writer = new Utf8JsonWriter(stream, new JsonWriterOptions { Indented = true }))
+                {
+                    Write(writer, target, 0);
+                }
+                return Encoding.UTF8.GetString(stream.ToArray());
+            }
+        }
+
+        private static void Write(Utf8JsonWriter writer, object value, int depth)
+        {
+            if (value == null || (value is UnityEngine.Object && !(value is Sprite)) || depth > MaxDepth)
+            {
+                writer.WriteNullValue();
+            }
+            else if (value is string || value is Enum || value is Sprite)
+            {
+                writer.WriteStringValue(value is Sprite ? ((Sprite)value).name : value.ToString());
+            }
+            else if (value is bool)
+            {
+                writer.WriteBooleanValue((bool)value);
+            }
+            else if (value is float)
+            {
+                writer.WriteNumberValue((decimal)(float)value);
+            }
+            else if (value is double || value is decimal)
+            {
+                writer.WriteNumberValue(System.Convert.ToDecimal(value, CultureInfo.InvariantCulture));
+            }
+            else if (value.GetType().IsPrimitive)
+            {
+                writer.WriteNumberValue(System.Convert.ToInt64(value, CultureInfo.InvariantCulture));
+            }
+            else if (value is IList)
+            {
+                writer.WriteStartArray();
+                foreach (object item in (IList)value)
+                {
+                    Write(writer, item, depth);
+                }
+                writer.WriteEndArray();
+            }
+            else
+            {
+                ISerializationCallbackReceiver receiver = value as ISerializationCallbackReceiver;
+                if (receiver != null)
+                {
+                    receiver.OnBeforeSerialize();
+                }
+                writer.WriteStartObject();
+                List<Type> types = new List<Type>();
+                for (Type type = value.GetType(); type != null && type != typeof(object); type = type.BaseType)
+                {
+                    types.Insert(0, type);
+                }
+                foreach (Type type in types)
+                {
+                    foreach (FieldInfo field in type.GetFields(AnyInstanceField))
+                    {
+                        if (IsSerialized(field) && !typeof(Delegate).IsAssignableFrom(field.FieldType))
+                        {
+                            writer.WritePropertyName(field.Name);
+                            Write(writer, field.GetValue(value), depth + 1);
+                        }
+                    }
+                }
+                writer.WriteEndObject();
+            }
         }
 
         private static FieldInfo FindField(Type type, string name)
@@ -111,7 +197,7 @@ namespace Pelsara.Galaga.Data
             if (type.IsPrimitive || type == typeof(decimal))
             {
                 string text = value.ValueKind == JsonValueKind.String ? value.GetString() : value.GetRawText();
-                return System.Convert.ChangeType(double.Parse(text, CultureInfo.InvariantCulture), type, CultureInfo.InvariantCulture);
+                return System.Convert.ChangeType(decimal.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture), type, CultureInfo.InvariantCulture);
             }
             if (type == typeof(Sprite))
             {

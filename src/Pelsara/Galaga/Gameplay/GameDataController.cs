@@ -1,3 +1,6 @@
+using Pelsara.Framework.Core.ServiceLocator;
+using Pelsara.Galaga.Gameplay.PlayerData;
+
 namespace Pelsara.Galaga.Gameplay
 {
     /// <summary>
@@ -5,12 +8,19 @@ namespace Pelsara.Galaga.Gameplay
     /// </summary>
     public class GameDataController
     {
+        private ServiceReference<ConfigService> configService;
+        private ServiceReference<IPlayerSaveDataService> playerSaveDataService;
+        private GameData gameData;
+
         public GameData GameData
         {
             get
             {
-                // TODO GameDataController.GameData: build the game data from save data and config.
-                return null;
+                if (gameData == null)
+                {
+                    gameData = new GameData(configService.Reference, playerSaveDataService.Reference);
+                }
+                return gameData;
             }
         }
     }

@@ -5,22 +5,44 @@ using UnityEngine;
 namespace Pelsara.Galaga.UI
 {
     /// <summary>
-    /// Base for the screens the UIManager shows and hides by name.
+    /// Base for the screens the UIManager shows and hides by name. A screen's GameObject is active
+    /// while it is shown. Before its first show the IOnScreenInitialize components under it are
+    /// initialized; on each show and hide the IOnScreenShow and IOnScreenHide ones are told.
     /// </summary>
     public class UIBaseScreen : MonoBehaviour
     {
         protected ServiceReference<ILocalizationService> localizationService;
+        private ServiceReference<UIManager> uiManager;
+
+        private bool initialized;
 
         public virtual void Show()
         {
-            // TODO UIBaseScreen.Show: show the screen and tell its IOnScreenShow components.
-            throw new System.NotImplementedException();
+            if (!initialized)
+            {
+                initialized = true;
+                foreach (IOnScreenInitialize component in GetComponentsInChildren<IOnScreenInitialize>(true))
+                {
+                    component.OnScreenInitialize(this);
+                }
+            }
+
+            gameObject.SetActive(true);
+
+            foreach (IOnScreenShow component in GetComponentsInChildren<IOnScreenShow>())
+            {
+                component.OnScreenShow();
+            }
         }
 
         public virtual void Hide()
         {
-            // TODO UIBaseScreen.Hide: hide the screen and tell its IOnScreenHide components.
-            throw new System.NotImplementedException();
+            foreach (IOnScreenHide component in GetComponentsInChildren<IOnScreenHide>())
+            {
+                component.OnScreenHide();
+            }
+
+            gameObject.SetActive(false);
         }
 
         /// <summary>
@@ -28,8 +50,7 @@ namespace Pelsara.Galaga.UI
         /// </summary>
         public void TransiteTo(string screenName)
         {
-            // TODO UIBaseScreen.TransiteTo: change from this screen to the named one.
-            throw new System.NotImplementedException();
+            uiManager.Reference.ChangeScreenTo(screenName);
         }
     }
 }

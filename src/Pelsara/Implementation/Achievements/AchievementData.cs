@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Pelsara.Galaga.Gameplay.Pickups;
 using Pelsara.Galaga.Gameplay.Ship.Enemy;
 
@@ -23,19 +24,40 @@ namespace Pelsara.Implementation.Achievements
         public int ContinuesUsedCount;
         public int MaximumSectorReached;
 
+        private Dictionary<PickUpType, int> collectedPickUps = new Dictionary<PickUpType, int>();
+        private Dictionary<Enemy.Type, int> killedEnemies = new Dictionary<Enemy.Type, int>();
+
         /// <summary>
         /// The pickups collected of any of the given types.
         /// </summary>
         public int AmountOfCollectedPickUpsOfType(params PickUpType[] types)
         {
-            // TODO AchievementData.AmountOfCollectedPickUpsOfType: sum the collected pickups of the types.
-            throw new System.NotImplementedException();
+            int amount = 0;
+            foreach (PickUpType type in types)
+                amount += Count(collectedPickUps, type);
+            return amount;
         }
 
         public int AmountOfKilledEnemiesOfType(Enemy.Type type)
         {
-            // TODO AchievementData.AmountOfKilledEnemiesOfType: the enemies of the type killed.
-            throw new System.NotImplementedException();
+            return Count(killedEnemies, type);
+        }
+
+        public void RegisterPickUp(PickUpType type)
+        {
+            collectedPickUps[type] = Count(collectedPickUps, type) + 1;
+        }
+
+        public void RegisterKill(Enemy.Type type)
+        {
+            killedEnemies[type] = Count(killedEnemies, type) + 1;
+        }
+
+        private static int Count<T>(Dictionary<T, int> counts, T key)
+        {
+            int count;
+            counts.TryGetValue(key, out count);
+            return count;
         }
     }
 }

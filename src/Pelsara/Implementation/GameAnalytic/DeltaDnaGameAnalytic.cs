@@ -17,8 +17,7 @@ namespace Pelsara.Implementation.GameAnalytic
         /// </summary>
         public void RecordUIButtonEvent(string uiName, string parameterName = null, string parameterValue = null)
         {
-            // TODO DeltaDnaGameAnalytic.RecordUIButtonEvent: record the UI button event.
-            throw new System.NotImplementedException();
+            RecordUIInteraction(uiName, "Button", "Clicked", parameterName, parameterValue);
         }
 
         /// <summary>
@@ -26,8 +25,20 @@ namespace Pelsara.Implementation.GameAnalytic
         /// </summary>
         public void RecordUIFlagEvent(string uiName, string parameterName = null, string parameterValue = null)
         {
-            // TODO DeltaDnaGameAnalytic.RecordUIFlagEvent: record the UI flag event.
-            throw new System.NotImplementedException();
+            RecordUIInteraction(uiName, "Flag", "Shown", parameterName, parameterValue);
+        }
+
+        private void RecordUIInteraction(string uiName, string uiType, string uiAction, string parameterName, string parameterValue)
+        {
+            var gameEvent = new GameEvent("uiInteraction");
+            gameEvent.AddParam("UIName", uiName);
+            gameEvent.AddParam("UIType", uiType);
+            gameEvent.AddParam("UIAction", uiAction);
+            if (!string.IsNullOrEmpty(parameterName))
+            {
+                gameEvent.AddParam(parameterName, parameterValue);
+            }
+            RecordEvent(gameEvent);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Pelsara.Galaga.Data.Gacha;
 using Prime31;
 using UnityEngine;
@@ -7,8 +8,8 @@ using UnityEngine;
 namespace Pelsara.Implementation.InAppPurchases
 {
     /// <summary>
-    /// A shop product: its ID, how it can be paid for, what it gives, and its price in the store's
-    /// currency once the store has sent it.
+    /// A shop product: its ID, how it can be paid for, what it gives, and its price: the configured
+    /// one until the store sends its own.
     /// </summary>
     [Serializable]
     public class IAPProductConfig
@@ -30,6 +31,7 @@ namespace Pelsara.Implementation.InAppPurchases
         [SerializeField]
         private List<GachaItemType> gachaItems = new List<GachaItemType>();
 
+        [SerializeField]
         private decimal currencyAmount;
 
         public bool CanBePurchasedWithCredits { get { return canBePurchasedWithCredits; } }
@@ -42,14 +44,21 @@ namespace Pelsara.Implementation.InAppPurchases
         public List<GachaItemType> GachaItems { get { return gachaItems; } }
 
         /// <summary>
-        /// The price in currencyCode, known once the store has sent the product.
+        /// The price in currencyCode, replaced by the store's once it has sent the product.
         /// </summary>
         public decimal CurrencyAmount { get { return currencyAmount; } }
 
         public void Initialize(IAPProduct product)
         {
-            // TODO IAPProductConfig.Initialize: take the price and currency from the store's product.
-            throw new NotImplementedException();
+            decimal storeAmount;
+            if (decimal.TryParse(product.price, NumberStyles.Currency, CultureInfo.InvariantCulture, out storeAmount))
+            {
+                currencyAmount = storeAmount;
+            }
+            if (!string.IsNullOrEmpty(product.currencyCode))
+            {
+                currencyCode = product.currencyCode;
+            }
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Globalization;
+using Pelsara.Framework.Core.ServiceLocator;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,7 +13,12 @@ namespace Pelsara.Implementation.InAppPurchases
         [SerializeField]
         private Button button;
 
+        [SerializeField]
+        private Text priceText;
+
         private Products.ProductID productID;
+
+        private ServiceReference<InAppPurchaseController> inAppService = new ServiceReference<InAppPurchaseController>();
 
         public void InitPurchaseButton(Products.ProductID id)
         {
@@ -25,8 +32,8 @@ namespace Pelsara.Implementation.InAppPurchases
 
         public void Populate()
         {
-            // TODO InAppPurchaseButton.Populate: show the product's store price on the button.
-            throw new System.NotImplementedException();
+            IAPProductConfig product = inAppService.Reference.GetProduct(productID);
+            priceText.text = product.CurrencyAmount.ToString("0.00", CultureInfo.InvariantCulture) + " " + product.currencyCode;
         }
     }
 }

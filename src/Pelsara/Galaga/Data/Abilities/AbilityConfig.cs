@@ -1,4 +1,5 @@
 using System;
+using Pelsara.Galaga.Data.Upgradeables;
 using Pelsara.Galaga.Gameplay.Abilities;
 using UnityEngine;
 
@@ -16,11 +17,19 @@ namespace Pelsara.Galaga.Data.Abilities
         [SerializeField]
         private Sprite abilitySprite;
 
+        [SerializeField]
+        private UpgradeableConfig upgradeableConfig;
+
         /// <summary>
         /// A localization key.
         /// </summary>
         public string AbilityName { get { return abilityName; } }
         public Sprite AbilitySprite { get { return abilitySprite; } }
+
+        /// <summary>
+        /// The ability's upgrade levels, the same for every ship that has it.
+        /// </summary>
+        public UpgradeableConfig UpgradeableConfig { get { return upgradeableConfig; } }
 
         public AbilityType GetAbilityType()
         {

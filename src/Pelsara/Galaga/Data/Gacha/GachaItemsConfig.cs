@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 namespace Pelsara.Galaga.Data.Gacha
 {
@@ -8,10 +9,20 @@ namespace Pelsara.Galaga.Data.Gacha
     [Serializable]
     public class GachaItemsConfig
     {
+        [SerializeField]
+        private GachaConfig[] gachaConfigs;
+
+        /// <summary>
+        /// Null when the item type is not configured.
+        /// </summary>
         public GachaConfig GetGachaConfig(GachaItemType type)
         {
-            // TODO GachaItemsConfig.GetGachaConfig: the configured gacha entry of the item type.
-            throw new NotImplementedException();
+            for (int i = 0; i < gachaConfigs.Length; i++)
+            {
+                if (gachaConfigs[i].GachaItemType == type)
+                    return gachaConfigs[i];
+            }
+            return null;
         }
     }
 }

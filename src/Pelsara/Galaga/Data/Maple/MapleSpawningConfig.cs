@@ -12,12 +12,17 @@ namespace Pelsara.Galaga.Data.Maple
         [SerializeField]
         private int[] maplesAvailablePerSector;
 
+        /// <summary>
+        /// One entry per sector; sectors past the end use the last one.
+        /// </summary>
+        [SerializeField]
+        private MapleSpawnData[] mapleSpawnData;
+
         public int[] MaplesAvailablePerSector { get { return maplesAvailablePerSector; } }
 
         public MapleSpawnData GetMapleSpawnData(int sector)
         {
-            // TODO MapleSpawningConfig.GetMapleSpawnData: the spawn data of the sector.
-            throw new NotImplementedException();
+            return mapleSpawnData[Math.Min(sector, mapleSpawnData.Length - 1)];
         }
     }
 }

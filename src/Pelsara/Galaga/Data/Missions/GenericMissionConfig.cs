@@ -18,8 +18,24 @@ namespace Pelsara.Galaga.Data.Missions
         [SerializeField]
         private MissionVisualizer missionVisualizer;
 
+        /// <summary>
+        /// The first sector, zero-based, at which the mission is handed out.
+        /// </summary>
+        [SerializeField]
+        private int availableFromSector;
+
+        [SerializeField]
+        private string localizationKey;
+
+        /// <summary>
+        /// Keys for the themes whose text differs, indexed by GameTheme; empty entries use localizationKey.
+        /// </summary>
+        [SerializeField]
+        private string[] themeLocalizationKeys;
+
         public string MissionID { get { return missionID; } }
         public MissionVisualizer MissionVisualizer { get { return missionVisualizer; } }
+        public int AvailableFromSector { get { return availableFromSector; } }
 
         public abstract Mission.Type GetMissionType();
 
@@ -28,8 +44,10 @@ namespace Pelsara.Galaga.Data.Missions
         /// </summary>
         public string GetLocalizationKey(GameTheme theme)
         {
-            // TODO GenericMissionConfig.GetLocalizationKey: the mission text key for the theme.
-            throw new NotImplementedException();
+            int index = (int)theme;
+            if (themeLocalizationKeys != null && index < themeLocalizationKeys.Length && !string.IsNullOrEmpty(themeLocalizationKeys[index]))
+                return themeLocalizationKeys[index];
+            return localizationKey;
         }
     }
 }

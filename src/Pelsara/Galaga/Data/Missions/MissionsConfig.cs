@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Pelsara.Galaga.Data.Missions
@@ -46,8 +47,22 @@ namespace Pelsara.Galaga.Data.Missions
         /// </summary>
         public string GetRandomMissionID(string lastMissionID, int sector)
         {
-            // TODO MissionsConfig.GetRandomMissionID: pick a random mission for the sector, avoiding lastMissionID.
-            throw new NotImplementedException();
+            List<string> candidates = new List<string>();
+            AddAvailable(candidates, killMissionConfigs, sector);
+            AddAvailable(candidates, collectMissionConfigs, sector);
+            AddAvailable(candidates, rescueFriendMissionConfigs, sector);
+            if (candidates.Count > 1)
+                candidates.Remove(lastMissionID);
+            return candidates[UnityEngine.Random.Range(0, candidates.Count)];
+        }
+
+        private static void AddAvailable(List<string> candidates, GenericMissionConfig[] missionConfigs, int sector)
+        {
+            for (int i = 0; i < missionConfigs.Length; i++)
+            {
+                if (missionConfigs[i].AvailableFromSector <= sector)
+                    candidates.Add(missionConfigs[i].MissionID);
+            }
         }
     }
 }

@@ -1,3 +1,4 @@
+using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Galaga.Data.Abilities;
 using Pelsara.Galaga.Data.Upgradeables;
 using Pelsara.Galaga.Gameplay.PlayerData;
@@ -13,6 +14,7 @@ namespace Pelsara.Galaga.Gameplay.Abilities
         private AbilityConfig abilityConfig;
         private UpgradeableConfig upgradeableConfig;
         private UpgradeableData upgradeableData;
+        private ServiceReference<IPlayerSaveDataService> playerSaveDataService;
 
         public AbilityUpgrade(AbilityConfig abilityConfig, UpgradeableConfig upgradeableConfig, UpgradeableData upgradeableData)
             : base(upgradeableConfig, upgradeableData)
@@ -47,12 +49,24 @@ namespace Pelsara.Galaga.Gameplay.Abilities
         }
 
         /// <summary>
-        /// Marks a finished upgrade as seen, so it no longer counts as a notification.
+        /// True when the last bought level finished timing out and the player has not seen it yet.
+        /// </summary>
+        public bool HasNotification()
+        {
+            return upgradeableData.BoughtTime != 0 && !IsUpgrading();
+        }
+
+        /// <summary>
+        /// Marks a finished upgrade as seen, so it no longer counts as a notification: its bought time
+        /// is cleared, as ForceReady does, and the save data keeps that.
         /// </summary>
         public void ClearNotification()
         {
-            // TODO AbilityUpgrade.ClearNotification: mark the finished upgrade as seen.
-            throw new System.NotImplementedException();
+            if (HasNotification())
+            {
+                ForceReady();
+                playerSaveDataService.Reference.Save();
+            }
         }
     }
 }

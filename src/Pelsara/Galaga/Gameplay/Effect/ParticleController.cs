@@ -7,8 +7,11 @@ namespace Pelsara.Galaga.Gameplay.Effect
     /// </summary>
     public class ParticleController : MonoBehaviour
     {
+        private bool unscaled;
+
         public void Play()
         {
+            unscaled = false;
             ParticleSystem[] particleSystems = GetComponentsInChildren<ParticleSystem>(true);
             for (int i = 0; i < particleSystems.Length; i++)
                 particleSystems[i].Play();
@@ -16,6 +19,7 @@ namespace Pelsara.Galaga.Gameplay.Effect
 
         public void Stop()
         {
+            unscaled = false;
             ParticleSystem[] particleSystems = GetComponentsInChildren<ParticleSystem>(true);
             for (int i = 0; i < particleSystems.Length; i++)
                 particleSystems[i].Stop();
@@ -26,8 +30,26 @@ namespace Pelsara.Galaga.Gameplay.Effect
         /// </summary>
         public void PlayUnscaled()
         {
-            // TODO ParticleController.PlayUnscaled: play the effect on unscaled time.
-            throw new System.NotImplementedException();
+            unscaled = true;
+            Simulate(0f, true);
+        }
+
+        /// <summary>
+        /// While playing unscaled, the systems are moved on by real time each frame.
+        /// </summary>
+        private void Update()
+        {
+            if (unscaled)
+            {
+                Simulate(Time.unscaledDeltaTime, false);
+            }
+        }
+
+        private void Simulate(float time, bool restart)
+        {
+            ParticleSystem[] particleSystems = GetComponentsInChildren<ParticleSystem>(true);
+            for (int i = 0; i < particleSystems.Length; i++)
+                particleSystems[i].Simulate(time, false, restart);
         }
     }
 }

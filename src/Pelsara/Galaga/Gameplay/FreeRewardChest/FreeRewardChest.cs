@@ -7,16 +7,24 @@ namespace Pelsara.Galaga.Gameplay.FreeRewardChest
     /// </summary>
     public class FreeRewardChest
     {
-        public bool IsReady()
+        private readonly DateTime readyTime;
+
+        public FreeRewardChest(DateTime readyTime)
         {
-            // TODO FreeRewardChest.IsReady: whether the chest's timer has run out.
-            throw new NotImplementedException();
+            this.readyTime = readyTime;
         }
 
+        public bool IsReady()
+        {
+            return DateTime.Now >= readyTime;
+        }
+
+        /// <summary>
+        /// Zero once the chest is ready.
+        /// </summary>
         public TimeSpan GetTimeRemaining()
         {
-            // TODO FreeRewardChest.GetTimeRemaining: time left until the chest is ready.
-            throw new NotImplementedException();
+            return IsReady() ? TimeSpan.Zero : readyTime - DateTime.Now;
         }
     }
 }

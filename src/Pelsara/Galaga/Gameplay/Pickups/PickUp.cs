@@ -1,4 +1,6 @@
 using Pelsara.Framework.Core.ServiceLocator;
+using Pelsara.Galaga.Gameplay.Ship;
+using Pelsara.Galaga.Gameplay.Ship.Player;
 using Pelsara.Galaga.UI.InGame;
 using UnityEngine;
 
@@ -8,7 +10,7 @@ namespace Pelsara.Galaga.Gameplay.Pickups
     /// Base for the pickups enemies drop: it moves, expires after its lifetime and, when the player
     /// reaches it, is picked up.
     /// </summary>
-    public class PickUp : MonoBehaviour
+    public class PickUp : MonoBehaviour, IHitByPlayerShip
     {
         [SerializeField]
         private PickUpType type;
@@ -19,6 +21,10 @@ namespace Pelsara.Galaga.Gameplay.Pickups
         protected ServiceReference<GameplayController> gameplayController;
         protected ServiceReference<MessageDisplayService> messageDisplayService;
 
+        private PickUpMovement movement;
+        private float lifeTime;
+        private bool pickedUp;
+
         public PickUpType Type { get { return type; } }
 
         /// <summary>
@@ -26,29 +32,56 @@ namespace Pelsara.Galaga.Gameplay.Pickups
         /// </summary>
         protected virtual float MaxLifeTime
         {
-            get
-            {
-                // TODO PickUp.MaxLifeTime: the default lifetime of a pickup.
-                return 0f;
-            }
+            get { return 5f; }
         }
 
+        /// <summary>
+        /// By default a pickup falls toward the player.
+        /// </summary>
         protected virtual PickUpMovement GetNewMovementBehaviour()
         {
-            // TODO PickUp.GetNewMovementBehaviour: the default movement of a pickup.
-            throw new System.NotImplementedException();
+            return new PickUpMovement(this);
         }
 
+        /// <summary>
+        /// Reports the pickup to the PickUpController and removes it from the field.
+        /// </summary>
         protected virtual void PickedUp()
         {
-            // TODO PickUp.PickedUp: report the pickup to the PickUpController and remove it from the field.
-            throw new System.NotImplementedException();
+            gameplayController.Reference.PickUpController.RegisterPickedUp(this);
+            Remove();
         }
 
         protected virtual void Update()
         {
-            // TODO PickUp.Update: move the pickup and expire it after MaxLifeTime.
-            throw new System.NotImplementedException();
+            if (movement == null)
+                movement = GetNewMovementBehaviour();
+            movement.Move(Time.deltaTime);
+
+            lifeTime += Time.deltaTime;
+            if (lifeTime >= MaxLifeTime)
+                Remove();
+        }
+
+        /// <summary>
+        /// The player reached the pickup; it is picked up once.
+        /// </summary>
+        public void HitByPlayerShip(PlayerShip playerShip)
+        {
+            if (pickedUp)
+                return;
+
+            pickedUp = true;
+            PickedUp();
+        }
+
+        /// <summary>
+        /// Takes the pickup off the field without picking it up.
+        /// </summary>
+        public void Remove()
+        {
+            gameplayController.Reference.PickUpController.Unregister(this);
+            Destroy(gameObject);
         }
     }
 }

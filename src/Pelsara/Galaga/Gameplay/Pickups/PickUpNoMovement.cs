@@ -5,11 +5,12 @@ namespace Pelsara.Galaga.Gameplay.Pickups
     /// </summary>
     public class PickUpNoMovement : PickUpMovement
     {
-        private PickUp pickUp;
-
-        public PickUpNoMovement(PickUp pickUp)
+        public PickUpNoMovement(PickUp pickUp) : base(pickUp)
         {
-            this.pickUp = pickUp;
+        }
+
+        public override void Move(float deltaTime)
+        {
         }
     }
 }

@@ -5,10 +5,21 @@ namespace Pelsara.Galaga.Gameplay.Player
     /// </summary>
     public class PlayerAbilityController
     {
+        private int pickupCount;
+
+        /// <summary>
+        /// Ability pickups collected in the run, which charge the ship's ability slots.
+        /// </summary>
+        public int PickupCount { get { return pickupCount; } }
+
         public void AddPickup()
         {
-            // TODO PlayerAbilityController.AddPickup: count an ability pickup toward the ship's abilities.
-            throw new System.NotImplementedException();
+            pickupCount++;
+        }
+
+        public void Clear()
+        {
+            pickupCount = 0;
         }
     }
 }

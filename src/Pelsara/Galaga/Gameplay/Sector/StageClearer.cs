@@ -1,4 +1,8 @@
 using System;
+using System.Collections;
+using Pelsara.Framework.Core.ServiceLocator;
+using Pelsara.Framework.Routines;
+using Pelsara.Galaga.Gameplay.Ship.Enemy;
 using UnityEngine;
 
 namespace Pelsara.Galaga.Gameplay.Sector
@@ -8,10 +12,23 @@ namespace Pelsara.Galaga.Gameplay.Sector
     /// </summary>
     public class StageClearer : MonoBehaviour
     {
+        private ServiceReference<GameplayController> gameplayController;
+
+        /// <summary>
+        /// Enemies and pickups left on the field are removed; onCleared runs once they are gone,
+        /// on the next frame.
+        /// </summary>
         public void ClearStage(Action onCleared)
         {
-            // TODO StageClearer.ClearStage: clear the field, then call onCleared.
-            throw new NotImplementedException();
+            gameplayController.Reference.EnemyManager.RemoveAll(Enemy.RemoveCause.Cleared);
+            gameplayController.Reference.PickUpController.RemoveAll();
+            Routine.Start(WaitForClearedField(onCleared), this);
+        }
+
+        private IEnumerator WaitForClearedField(Action onCleared)
+        {
+            yield return null;
+            onCleared();
         }
     }
 }

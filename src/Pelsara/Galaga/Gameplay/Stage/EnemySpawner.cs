@@ -1,4 +1,5 @@
 using System;
+using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Galaga.Gameplay.Ship.Enemy;
 using UnityEngine;
 
@@ -16,16 +17,22 @@ namespace Pelsara.Galaga.Gameplay.Stage
         [SerializeField]
         private bool autoStart;
 
+        private ServiceReference<GameplayController> gameplayController;
+
         public EnemySpawner(string waveEventKey, bool autoStart)
         {
             this.waveEventKey = waveEventKey;
             this.autoStart = autoStart;
         }
 
+        /// <summary>
+        /// The enemy enters the field at the play-area position, through the EnemyManager.
+        /// </summary>
         public EnemyShip SpawnIndividualEnemy(Enemy.Type type, Vector2 playAreaPosition)
         {
-            // TODO EnemySpawner.SpawnIndividualEnemy: spawn one enemy of the type at the play-area position.
-            throw new NotImplementedException();
+            GameplayController gameplay = gameplayController.Reference;
+            Vector3 position = gameplay.FieldController.GetScreenPosition(playAreaPosition);
+            return gameplay.EnemyManager.SpawnEnemy(type, position);
         }
     }
 }

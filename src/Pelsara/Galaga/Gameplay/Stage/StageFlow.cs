@@ -1,3 +1,4 @@
+using Pelsara.Framework.Core.ServiceLocator;
 using UnityEngine;
 
 namespace Pelsara.Galaga.Gameplay.Stage
@@ -11,16 +12,21 @@ namespace Pelsara.Galaga.Gameplay.Stage
 
         public event StartedStageDelegate OnStartedStageEvent;
 
+        private ServiceReference<GameplayController> gameplayController;
+
         /// <summary>
         /// Progress through the current sector, from 0 to 1.
         /// </summary>
         public float Progress
         {
-            get
-            {
-                // TODO StageFlow.Progress: progress of the run through the current sector.
-                return 0f;
-            }
+            get { return gameplayController.Reference.SectorController.CurrentSectorProgress; }
+        }
+
+        public Stage StartStage()
+        {
+            Stage stage = new Stage();
+            DispatchStartedStage(stage);
+            return stage;
         }
 
         private void DispatchStartedStage(Stage stage)

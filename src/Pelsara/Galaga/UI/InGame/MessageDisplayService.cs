@@ -7,10 +7,17 @@ namespace Pelsara.Galaga.UI.InGame
     /// </summary>
     public class MessageDisplayService : MonoBehaviour
     {
+        [SerializeField]
+        private MessageDisplay messagePrefab;
+
         public MessageDisplay Show(Vector3 position, Vector3 scale, MessageType type, int value, string text)
         {
-            // TODO MessageDisplayService.Show: show a message of the type at the position and return it.
-            throw new System.NotImplementedException();
+            MessageDisplay messageDisplay = Instantiate(messagePrefab);
+            messageDisplay.transform.SetParent(transform, false);
+            messageDisplay.transform.position = position;
+            messageDisplay.transform.localScale = scale;
+            messageDisplay.Show(type, value, text);
+            return messageDisplay;
         }
     }
 }

@@ -1,3 +1,8 @@
+using Pelsara.Framework.Core.ServiceLocator;
+using Pelsara.Galaga.Gameplay.PlayerData;
+using Pelsara.Galaga.Gameplay.Ship.Player;
+using UnityEngine;
+
 namespace Pelsara.Galaga.UI.Shop
 {
     /// <summary>
@@ -5,10 +10,15 @@ namespace Pelsara.Galaga.UI.Shop
     /// </summary>
     public class ShipItemUI : ShopItemUI
     {
+        [SerializeField]
+        private PlayerShipType playerShipType;
+
+        private ServiceReference<IPlayerSaveDataService> playerSaveDataService;
+
         public void SelectShip()
         {
-            // TODO ShipItemUI.SelectShip: make the item's ship the selected one.
-            throw new System.NotImplementedException();
+            playerSaveDataService.Reference.PlayerSaveData.SelectedPlayerShipType = playerShipType;
+            playerSaveDataService.Reference.Save();
         }
     }
 }

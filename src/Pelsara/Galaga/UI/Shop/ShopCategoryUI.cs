@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Pelsara.Implementation.InAppPurchases.Products;
 using UnityEngine;
 
@@ -11,18 +12,33 @@ namespace Pelsara.Galaga.UI.Shop
         [SerializeField]
         private ShopCategory productCategory;
 
+        private List<ShopItemUI> shopItems = new List<ShopItemUI>();
+
         public ShopCategory ProductCategory { get { return productCategory; } }
 
+        /// <summary>
+        /// Initializes the category's items and orders them by their sorting value, highest first,
+        /// after the category's other children.
+        /// </summary>
         public void Initialize()
         {
-            // TODO ShopCategoryUI.Initialize: initialize and sort the category's shop items.
-            throw new System.NotImplementedException();
+            shopItems.Clear();
+            shopItems.AddRange(GetComponentsInChildren<ShopItemUI>(true));
+            for (int i = 0; i < shopItems.Count; i++)
+            {
+                shopItems[i].Initialize(this);
+            }
+
+            shopItems.Sort();
+            for (int i = 0; i < shopItems.Count; i++)
+            {
+                shopItems[i].transform.SetAsLastSibling();
+            }
         }
 
         public ShopItemUI GetShopItemUI(ProductID id)
         {
-            // TODO ShopCategoryUI.GetShopItemUI: the category's item for the product.
-            throw new System.NotImplementedException();
+            return shopItems.Find(item => item.ProductID == id);
         }
     }
 }

@@ -11,7 +11,22 @@ namespace Pelsara.Galaga.Gameplay.Ship.Enemy
         [SerializeField]
         private Enemy.Type type;
 
+        private bool removed;
+
         public Enemy.Type Type { get { return type; } }
+
+        /// <summary>
+        /// Takes the ship off the field once: listeners hear why, then the ship is destroyed.
+        /// </summary>
+        public void Remove(Enemy.RemoveCause removeCause)
+        {
+            if (removed)
+                return;
+
+            removed = true;
+            DispatchShipDestroyed(removeCause);
+            Destroy(gameObject);
+        }
 
         protected void DispatchShipDestroyed(Enemy.RemoveCause removeCause)
         {

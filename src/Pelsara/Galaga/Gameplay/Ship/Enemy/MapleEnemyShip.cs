@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace Pelsara.Galaga.Gameplay.Ship.Enemy
 {
     /// <summary>
@@ -5,9 +7,25 @@ namespace Pelsara.Galaga.Gameplay.Ship.Enemy
     /// </summary>
     public class MapleEnemyShip : EnemyShip
     {
-        // TODO MapleEnemyShip.HasTeleported: set when the maple teleports away.
+        [SerializeField]
+        private float timeBeforeTeleport = 10f;
+
+        private float timeOnField;
         private bool hasTeleported;
 
         public bool HasTeleported { get { return hasTeleported; } }
+
+        private void Update()
+        {
+            if (hasTeleported)
+                return;
+
+            timeOnField += Time.deltaTime;
+            if (timeOnField >= timeBeforeTeleport)
+            {
+                hasTeleported = true;
+                Remove(Enemy.RemoveCause.LeftField);
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 namespace Pelsara.Galaga.Gameplay.Ship.Player
 {
@@ -8,5 +9,9 @@ namespace Pelsara.Galaga.Gameplay.Ship.Player
     [Serializable]
     public class FireRateBoost
     {
+        [SerializeField]
+        private float fireRateMultiplier = 1.5f;
+
+        public float FireRateMultiplier { get { return fireRateMultiplier; } }
     }
 }

@@ -1,0 +1,43 @@
+using Pelsara.Framework.Localization;
+using Pelsara.Galaga.Data;
+using Pelsara.Galaga.Gameplay;
+using Pelsara.Galaga.Gameplay.Abilities;
+using Pelsara.Galaga.Gameplay.PlayerData;
+using Pelsara.Galaga.Notifications;
+using Pelsara.Implementation.Cloud;
+using Pelsara.Implementation.GameAnalytic;
+using UnityEngine;
+using Locator = Pelsara.Framework.Core.ServiceLocator.ServiceLocator;
+
+namespace Pelsara.Galaga
+{
+    public static partial class GameStart
+    {
+        /// <summary>
+        /// The config, the player's save data (loaded here, so the parts after this one find it), the localized
+        /// strings, the game data, the ability upgrades and their notification count, notifications, cloud save
+        /// and analytics.
+        /// </summary>
+        static partial void BuildMainData(GameObject root)
+        {
+            Locator.Instance.RegisterInstance(new ConfigService());
+
+            var playerSaveDataService = new PlayerSaveDataService();
+            Locator.Instance.RegisterInstance<IPlayerSaveDataService>(playerSaveDataService);
+            playerSaveDataService.Load();
+
+            var languages = ConfigLoader.Load<LanguagesConfig>(ResourcesLanguageDataFactory.FOLDER + "LanguagesConfig");
+            Locator.Instance.RegisterInstance<ILocalizationService>(new LocalizationService(languages, new ResourcesLanguageDataFactory()));
+
+            Locator.Instance.RegisterInstance(new GameDataController());
+            Locator.Instance.RegisterInstance(new AbilityUpgradeFactory());
+            Locator.Instance.RegisterInstance(new AbilityNotificationChecker());
+            Locator.Instance.RegisterInstance(new NotificationController());
+            Locator.Instance.RegisterInstance(new CloudService());
+
+            var gameAnalytic = new DeltaDnaGameAnalytic();
+            Locator.Instance.RegisterInstance<GameAnalytic>(gameAnalytic);
+            Locator.Instance.RegisterInstance(gameAnalytic);
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System.IO;
+using System.Reflection;
+using Pelsara.Framework.Core.ServiceLocator;
+using Pelsara.Galaga;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Tests.EngineParts
+{
+    /// <summary>A fresh engine, service locator and working folder; Main's services part built as the start does.</summary>
+    internal static class EngineScene
+    {
+        public static void Reset()
+        {
+            UnityEngine.Engine.Reset();
+            ServiceLocator.Instance.RemoveAll();
+            string folder = Path.Combine(Path.GetTempPath(), "engine-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Directory.SetCurrentDirectory(folder);
+        }
+
+        /// <summary>A Main root holding only what BuildMainServices puts in it, activated.</summary>
+        public static GameObject BuildMainServices()
+        {
+            var root = new GameObject("Main");
+            root.SetActive(false);
+            typeof(GameStart).GetMethod("BuildMainServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { root });
+            root.SetActive(true);
+            return root;
+        }
+
+        /// <summary>Whether an AudioSource is playing the clip so named.</summary>
+        public static bool Playing(string clipName)
+        {
+            foreach (GameObject root in SceneManager.GetRootGameObjects())
+            {
+                foreach (AudioSource source in root.GetComponentsInChildren<AudioSource>())
+                {
+                    if (source.isPlaying && source.clip.name == clipName)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,138 @@
+using System;
+using System.IO;
+using Pelsara.Framework.Core.ServiceLocator;
+using Pelsara.Galaga.Gameplay.Abilities;
+using Pelsara.Galaga.Gameplay.PlayerData;
+using Pelsara.Galaga.Gameplay.Ship.Player;
+using Pelsara.Galaga.UI;
+using Pelsara.Implementation.InAppPurchases.Products;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests.Menu
+{
+    [Collection("Engine")]
+    public class UpgradeJobTests
+    {
+        private static AbilityUpgrade Upgrade(AbilityType ability)
+        {
+            return ServiceLocator.Instance.GetService<AbilityUpgradeFactory>().GetAbility(PlayerShipType.Galaga, ability);
+        }
+
+        [Fact]
+        public void BuyingAnUpgradeTakesItsCostStartsTheTimerAndShowsTheReadyButton()
+        {
+            MenuScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
+            Assert.Equal("1000", MenuScene.TextOf("Coins"));
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                MenuScene.Click("Upgrades");
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("Audio: play ButtonClick", output.ToString());
+            Assert.Equal(new[] { "LASER", "SHIELD", "THREE CANNONS", "FIRE RATE" }, MenuScene.Active<Text>("Name").ConvertAll(text => text.text));
+
+            MenuScene.Click("Upgrade", 1);
+
+            Assert.Equal(900, MenuScene.SaveData.Coins.Amount);
+            Assert.True(Upgrade(AbilityType.Shield).IsUpgrading());
+            Assert.Single(MenuScene.Active<Button>("Ready"));
+            Assert.Equal("100", MenuScene.TextOf("ReadyCost"));
+            Assert.StartsWith("READY IN 00:0", MenuScene.TextOf("Time"));
+            Assert.Contains("\"amount\": 900", File.ReadAllText(MenuScene.SaveFile));
+        }
+
+        [Fact]
+        public void ReadyCompletesTheRunningUpgradeNowForItsReadyCost()
+        {
+            MenuScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
+            MenuScene.Click("Upgrades");
+            MenuScene.Click("Upgrade", 1);
+
+            MenuScene.Click("Ready");
+
+            AbilityUpgrade shield = Upgrade(AbilityType.Shield);
+            Assert.Equal(800, MenuScene.SaveData.Coins.Amount);
+            Assert.False(shield.IsUpgrading());
+            Assert.Equal(1, shield.GetCurrentLevel());
+            Assert.Empty(MenuScene.Active<Button>("Ready"));
+            Assert.Equal("NEXT: DURATION +20%", MenuScene.TextOf("NextUpgrade", 1));
+            Assert.Equal("250", MenuScene.TextOf("UpgradeCost", 1));
+        }
+
+        [Fact]
+        public void AFinishedUpgradeShowsTheCalloutOnceAndOpeningItsRowClearsIt()
+        {
+            long finishedLongAgo = new DateTime(2020, 1, 1).Ticks;
+            MenuScene.LoadMain("{ \"abilityUpgrades\": [ { \"playerShipType\": \"Galaga\", \"abilityType\": \"Laser\", " +
+                "\"upgradeableData\": { \"level\": 1, \"boughtTime\": " + finishedLongAgo + " } } ] }");
+            Assert.Equal("UPGRADE READY!", MenuScene.TextOf("CalloutText"));
+
+            MenuScene.Click("Upgrades");
+            Assert.Equal(0, ServiceLocator.Instance.GetService<AbilityNotificationChecker>().GetAbilityNotificationCount());
+            MenuScene.Click("Menu");
+            Assert.Empty(MenuScene.Active<Text>("CalloutText"));
+            Assert.Equal(1, Upgrade(AbilityType.Laser).GetCurrentLevel());
+        }
+
+        [Fact]
+        public void SaveDataIsCreatedOnTheFirstStartAndLoadedWithEverythingAfter()
+        {
+            MenuScene.LoadMain();
+            var service = ServiceLocator.Instance.GetService<IPlayerSaveDataService>();
+            Assert.Equal(PlayerSaveDataStatus.NewlyCreated, service.Status);
+            PlayerSaveData saveData = service.PlayerSaveData;
+            saveData.Coins.AddAmount(1234);
+            saveData.WarpCapsules.AddAmount(3);
+            saveData.SetProductStatus(ProductID.coin_doubler, ProductStatus.BoughtWithMoney);
+            saveData.SetTutorialCompleted(Pelsara.Galaga.Tutorials.TutorialType.CreditsTutorial);
+            saveData.GetUpgradeableData(PlayerShipType.Xevius, AbilityType.PelletShot).Level = 2;
+            saveData.MissionData.MissionID = "KillBees";
+            service.Save();
+
+            var loaded = new PlayerSaveDataService();
+            bool loadedEvent = false;
+            loaded.OnPlayerDataLoaded += () => loadedEvent = true;
+            loaded.Load();
+
+            Assert.True(loadedEvent);
+            Assert.Equal(PlayerSaveDataStatus.Loaded, loaded.Status);
+            PlayerSaveData data = loaded.PlayerSaveData;
+            Assert.Equal(1234, data.Coins.Amount);
+            Assert.Equal(3, data.WarpCapsules.Amount);
+            Assert.Equal(ProductStatus.BoughtWithMoney, data.GetProductStatus(ProductID.coin_doubler));
+            Assert.True(data.HasPurchasedAnythingWithMoney());
+            Assert.True(data.IsTutorialCompleted(Pelsara.Galaga.Tutorials.TutorialType.CreditsTutorial));
+            Assert.Equal(2, data.GetUpgradeableData(PlayerShipType.Xevius, AbilityType.PelletShot).Level);
+            Assert.Equal("KillBees", data.MissionData.MissionID);
+            Assert.Equal(saveData.InstallDate, data.InstallDate);
+            Assert.NotNull(data.MapleSectorData.MaplesAvailablePerSector);
+        }
+
+        [Fact]
+        public void TheBackButtonReturnsToTheStackedScreenUnlessBlocked()
+        {
+            MenuScene.LoadMain();
+            var uiManager = ServiceLocator.Instance.GetService<UIManager>();
+            uiManager.ChangeScreenTo("Upgrades");
+
+            uiManager.BlockBackButton();
+            Input.PressKey(KeyCode.Escape);
+            UnityEngine.Engine.RunFrame();
+            Assert.True(uiManager.GetScreenByName("Upgrades").gameObject.activeSelf);
+
+            uiManager.AllowBackButton();
+            Input.PressKey(KeyCode.Escape);
+            UnityEngine.Engine.RunFrame();
+            Assert.True(uiManager.GetScreenByName("Menu").gameObject.activeSelf);
+            Assert.False(uiManager.GetScreenByName("Upgrades").gameObject.activeSelf);
+        }
+    }
+}

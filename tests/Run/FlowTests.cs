@@ -1,0 +1,44 @@
+using Pelsara.Framework.Core.ServiceLocator;
+using Pelsara.Galaga.Gameplay.Sector;
+using Pelsara.Galaga.StateMachine.Game;
+using Pelsara.Galaga.StateMachine.Play;
+using Pelsara.Galaga.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests.Run
+{
+    using Engine = UnityEngine.Engine;
+
+    [Collection("Engine")]
+    public class FlowTests
+    {
+        [Fact]
+        public void PlayThroughAStageToGameOverKeepsTheRunsCreditsAndHomeReturnsToMenu()
+        {
+            RunScene.LoadMain();
+            RunScene.StartRun();
+            var gameplay = RunScene.Gameplay;
+            Assert.IsType<StagePlayState>(gameplay.PlayStateMachine.CurrentState);
+            Assert.NotEmpty(gameplay.EnemyManager.Enemies);
+
+            RunScene.Field("kill all");
+            Assert.Equal(1, gameplay.SectorController.CurrentGameplayEventIndex);
+            Assert.Equal(gameplay.SectorController.CurrentSector.GameplayEvents[1], gameplay.SectorController.CurrentGameplayEvent);
+
+            RunScene.Field("collect Credits");
+            RunScene.Field("hit");
+            Assert.IsType<GameOverGameState>(RunScene.GameStateMachine.CurrentState);
+            var uiManager = ServiceLocator.Instance.GetService<UIManager>();
+            var gameOver = uiManager.GetScreenByName("GameOver");
+            Assert.True(gameOver.gameObject.activeSelf);
+            Assert.Equal(1, RunScene.SaveData.PlayerSaveData.Credits.Amount);
+
+            gameOver.GetComponentsInChildren<Button>()[0].onClick.Invoke();
+            Engine.RunFrame();
+            Assert.IsType<MenuGameState>(RunScene.GameStateMachine.CurrentState);
+            Assert.True(uiManager.GetScreenByName("Menu").gameObject.activeSelf);
+        }
+    }
+}

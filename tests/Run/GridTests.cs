@@ -1,0 +1,64 @@
+using System.Reflection;
+using Pelsara.Galaga.Data;
+using Pelsara.Galaga.Gameplay.GridSystem;
+using Pelsara.Galaga.Gameplay.Ship.Enemy;
+using UnityEngine;
+using Xunit;
+using Grid = Pelsara.Galaga.Gameplay.GridSystem.Grid;
+
+namespace Tests.Run
+{
+    using Engine = UnityEngine.Engine;
+
+    [Collection("Engine")]
+    public class GridTests
+    {
+        private static EnemyShip Ship(Enemy.Type type)
+        {
+            return new GameObject(type.ToString()).AddComponent<EnemyShip>().SetField("type", type);
+        }
+
+        /// <summary>A grid whose slots take Butterfly, Bee, Bee.</summary>
+        private static Grid BuildGrid()
+        {
+            var gameObject = new GameObject("Grid");
+            var slots = new GridSlot[3];
+            int[] types = { 1, 0, 0 };
+            for (int i = 0; i < slots.Length; i++)
+            {
+                slots[i] = new GameObject("Slot" + i).AddComponent<GridSlot>();
+                slots[i].SetEnemiesType(types[i]);
+            }
+            var grid = gameObject.AddComponent<Grid>().SetField("slots", slots);
+            grid.Initialize(ScriptableObject.CreateInstance<GridStageConfig>(), new GridDifficultyConfig());
+            return grid;
+        }
+
+        [Fact]
+        public void ShipsTakeSlotsOfTheirTypeThenAnyFreeSlotThenEvictASameTypeShipToAttack()
+        {
+            Engine.Reset();
+            var grid = BuildGrid();
+            var butterfly = Ship(Enemy.Type.Butterfly);
+            Assert.Same(grid.Slots[0], grid.AttachEnemyToSlot(butterfly));
+
+            var bee = Ship(Enemy.Type.Bee);
+            Assert.Same(grid.Slots[1], grid.AttachEnemyToSlot(bee));
+            var secondButterfly = Ship(Enemy.Type.Butterfly);
+            Assert.Same(grid.Slots[2], grid.AttachEnemyToSlot(secondButterfly));
+
+            var secondBee = Ship(Enemy.Type.Bee);
+            Assert.Same(grid.Slots[1], grid.AttachEnemyToSlot(secondBee));
+            var attack = (AttackController)typeof(Grid).GetField("attackController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+            Assert.Contains(bee, attack.AttackingShips);
+            Assert.Same(secondBee, grid.Slots[1].CurrentShip);
+
+            // The evicted ship no longer holds a slot: its destruction leaves the new occupant in place.
+            bee.Remove(Enemy.RemoveCause.DestroyedByPlayer);
+            Assert.Same(secondBee, grid.Slots[1].CurrentShip);
+            Assert.Empty(attack.AttackingShips);
+            secondBee.Remove(Enemy.RemoveCause.DestroyedByPlayer);
+            Assert.True(grid.Slots[1].IsFree());
+        }
+    }
+}

@@ -48,7 +48,7 @@ public class Upgradeable
    public long GetTimeRemaining()
    {
       System.TimeSpan timePassed = new System.TimeSpan(System.DateTime.Now.Ticks - upgradeableData.BoughtTime);
-      var upgradeableEntry = upgradeableConfig.GetUpgradeableEntryForLevel(GetNextLevel());
+      var upgradeableEntry = upgradeableConfig.GetUpgradeableEntryForLevel(upgradeableData.Level);
       long timeRemaining = (upgradeableEntry.TimeInMinutes * 60) - (int)timePassed.TotalSeconds;
       return timeRemaining;
    }

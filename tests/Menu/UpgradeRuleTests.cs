@@ -36,7 +36,7 @@ namespace Tests.Menu
             Assert.Equal(0, upgradeable.GetCurrentLevel());
             Assert.Equal(100, upgradeable.GetReadyCost());
             Assert.Equal(200, upgradeable.GetCost());
-            Assert.InRange(upgradeable.GetTimeRemaining(), 119, 120);
+            Assert.InRange(upgradeable.GetTimeRemaining(), 59, 60);
             Assert.Equal(1f, upgradeable.GetCurrentValue());
 
             data.BoughtTime = DateTime.Now.AddMinutes(-3).Ticks;

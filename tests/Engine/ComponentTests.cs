@@ -4,6 +4,9 @@ using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Galaga.Animations;
 using Pelsara.Galaga.Audio;
 using Pelsara.Galaga.Cameras;
+using Pelsara.Galaga.Effects;
+using Pelsara.Galaga.Pooling;
+using Pelsara.Galaga.Rendering;
 using Pelsara.GalagaGameplay.Miscellaneous;
 using UnityEngine;
 using UnityEngine.UI;
@@ -38,12 +41,13 @@ namespace Tests.EngineParts
             hum.transform.SetParent(scene.transform, false);
             hum.AddComponent<OnEnableDisableAudio>().SetField("audioGroup", group);
             scene.AddComponent<OnEnableWithDelayAudio>().SetField("useGroup", false).SetField("audioContext", Sound("Late"));
+            scene.AddComponent<OnEnableAudio>().SetField("useGroup", false).SetField("audioContext", Sound("Blip"));
             scene.AddComponent<Button>();
             scene.AddComponent<ButtonClickAudio>().SetField("audioContext", Sound("Click"));
             scene.SetActive(true);
             UnityEngine.Engine.RunFrame();
 
-            Assert.True(EngineScene.Playing("Hum"));
+            Assert.True(EngineScene.Playing("Hum") && EngineScene.Playing("Blip"));
             hum.SetActive(false);
             Assert.False(EngineScene.Playing("Hum"));
 
@@ -107,6 +111,86 @@ namespace Tests.EngineParts
             Assert.Equal(1f, animation["Pulse"].time, 1);
             Assert.Equal(0.5f, animated.color.r, 3);
             Assert.Equal(100f * 1920f / 1440f, camera.orthographicSize, 2);
+        }
+
+        [Fact]
+        public void TrailQueueColourRotationAndSpawnComponentsApplyTheirRules()
+        {
+            EngineScene.Reset();
+            var scene = new GameObject("Scene");
+            scene.SetActive(false);
+
+            var trail = new GameObject("Trail");
+            trail.transform.SetParent(scene.transform, false);
+            var line = trail.AddComponent<LineRenderer>();
+            line.sharedMaterial = new Material(Shader.Find("Unlit/Transparent"));
+            trail.AddComponent<ManualTrail>().SetField("trailResolution", 3).SetField("offset", 0.5f).SetField("lagTime", 0.1f);
+
+            var quad = new GameObject("Quad");
+            quad.transform.SetParent(scene.transform, false);
+            var shared = new Material(Shader.Find("Unlit/Texture"));
+            var renderer = quad.AddComponent<MeshRenderer>();
+            renderer.sharedMaterial = shared;
+            quad.AddComponent<SetRenderQueue>().SetField("update", true);
+            var changer = quad.AddComponent<ColorChanger>();
+            quad.AddComponent<SetRandomColorOnEnable>().SetField("propertyIds", new[] { "_TintColor" }).SetField("colors", new[] { Color.yellow })
+                .SetField("colorChanger", changer);
+
+            var image = scene.AddComponent<Image>();
+            var tint = scene.AddComponent<AnimateGraphicColor>().SetField("animatedColor", Color.magenta);
+
+            var glow = new GameObject("Glow");
+            glow.transform.SetParent(scene.transform, false);
+            var animation = glow.AddComponent<Animation>();
+            animation.clip = AnimationClip.Create("Glow", 2f);
+            glow.AddComponent<PlayAnimationOffset>().SetField("timeOffset", 3f);
+
+            var rock = new GameObject("Rock");
+            rock.transform.SetParent(scene.transform, false);
+            rock.AddComponent<RandomRotation>();
+
+            var prefab = new GameObject("Pop");
+            prefab.SetActive(false);
+            prefab.AddComponent<Animation>().clip = AnimationClip.Create("Pop", 1f);
+            prefab.AddComponent<OnSpawnAnimation>();
+            var pool = new EffectPoolData().SetField("prefab", prefab).SetField("type", EffectPoolType.TransformSparkle);
+            scene.AddComponent<EffectPoolController>().SetField("data", new List<EffectPoolData> { pool });
+
+            scene.SetActive(true);
+            Assert.True(animation.isPlaying);
+            Assert.Equal(2f, animation["Glow"].time);
+            var block = new MaterialPropertyBlock();
+            renderer.GetPropertyBlock(block);
+            Assert.Equal(Color.yellow, block.GetColor("_TintColor"));
+
+            UnityEngine.Random.InitState(5);
+            var expected = Quaternion.Euler(UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360));
+            UnityEngine.Random.InitState(5);
+            UnityEngine.Engine.RunFrame();
+            AssertRotation(expected, rock.transform.rotation);
+            Assert.Equal(Color.magenta, image.color);
+            Assert.Equal(3000, renderer.material.renderQueue);
+            Assert.Equal(2000, shared.renderQueue);
+
+            renderer.material.renderQueue = 2500;
+            tint.SetField("animatedColor", Color.yellow);
+            trail.transform.position = new Vector3(0f, 4f, 0f);
+            UnityEngine.Engine.RunFrame();
+            Assert.Equal(3000, renderer.material.renderQueue);
+            Assert.Equal(Color.yellow, image.color);
+            Assert.Equal(new Vector3(0f, 4f, 0f), line.GetPosition(0));
+            Assert.InRange(line.GetPosition(2).y, 0f, 3.5f);
+            UnityEngine.Engine.Run(3f);
+            Assert.Equal(1f, line.GetPosition(2).x, 2);
+            Assert.Equal(4f, line.GetPosition(2).y, 2);
+
+            PoolMember pop = SimplePool.SpawnType(EffectPoolType.TransformSparkle, Vector3.zero, Quaternion.identity);
+            Assert.True(pop.GetComponent<Animation>().isPlaying);
+            UnityEngine.Engine.Run(1.5f);
+            Assert.False(pop.GetComponent<Animation>().isPlaying);
+            pop.Despawn();
+            SimplePool.SpawnType(EffectPoolType.TransformSparkle, Vector3.zero, Quaternion.identity);
+            Assert.True(pop.GetComponent<Animation>().isPlaying);
         }
     }
 }

@@ -12,6 +12,28 @@ namespace UnityEngine
             colors[name] = value;
         }
 
+        /// <summary>
+        /// The colour set under that name; clear black when none is.
+        /// </summary>
+        public Color GetColor(string name)
+        {
+            Color value;
+            return colors.TryGetValue(name, out value) ? value : new Color(0f, 0f, 0f, 0f);
+        }
+
+        public void Clear()
+        {
+            colors.Clear();
+        }
+
+        internal void CopyTo(MaterialPropertyBlock destination)
+        {
+            foreach (KeyValuePair<string, Color> entry in colors)
+            {
+                destination.colors[entry.Key] = entry.Value;
+            }
+        }
+
         internal MaterialPropertyBlock Copy()
         {
             MaterialPropertyBlock copy = new MaterialPropertyBlock();

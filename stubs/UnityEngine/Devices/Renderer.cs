@@ -63,6 +63,18 @@ namespace UnityEngine
         {
             propertyBlock = properties == null ? null : properties.Copy();
         }
+
+        /// <summary>
+        /// Fills dest with the values last set by SetPropertyBlock.
+        /// </summary>
+        public void GetPropertyBlock(MaterialPropertyBlock dest)
+        {
+            dest.Clear();
+            if (propertyBlock != null)
+            {
+                propertyBlock.CopyTo(dest);
+            }
+        }
     }
 
     public class MeshRenderer : Renderer

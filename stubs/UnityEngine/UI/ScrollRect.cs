@@ -1,4 +1,4 @@
-// Part of the Unity stand-in: ScrollRect, holding the content it scrolls.
+// Part of the Unity stand-in: ScrollRect, holding the content it scrolls and its vertical scroll position.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI

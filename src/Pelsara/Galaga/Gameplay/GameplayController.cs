@@ -189,6 +189,7 @@ namespace Pelsara.Galaga.Gameplay
             enemyManager.RemoveAll(Enemy.RemoveCause.Cleared);
             pickUpController.RemoveAll();
             playStateMachine = null;
+            player.ResetFormation();
         }
 
         #endregion

@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using System.Linq;
+using DeltaDNA;
+using Pelsara.Framework.Core.ServiceLocator;
+using Pelsara.Galaga.Data.Gacha;
+using Pelsara.Galaga.UI.Screens.SpecialOffers;
+using Pelsara.Galaga.UI.Shop;
+using Pelsara.Implementation.GameAnalytic;
+using Pelsara.Implementation.InAppPurchases;
+using Pelsara.Implementation.InAppPurchases.Products;
+using Prime31;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests.Shop
+{
+    using Engine = UnityEngine.Engine;
+
+    [Collection("Engine")]
+    public class ShopRuleTests
+    {
+        [Fact]
+        public void ACreditPurchaseTakesNothingWhenShortAndTheCreditsWhenEnoughThenMeetsTheLicenceCheck()
+        {
+            ShopScene.LoadMain("{ \"credits\": { \"amount\": 35 } }");
+            bool? result = null;
+            ShopScene.InApp.PurchaseWithCredits(ProductID.extra_ship_02, (success, payment, id) => result = success);
+            Assert.Equal(35, ShopScene.SaveData.Credits.Amount);
+            Assert.Null(result);
+
+            ShopScene.Click("Shop");
+            Assert.Throws<System.InvalidOperationException>(() => ShopScene.Click("Credits_extra_ship_02"));
+            ShopScene.Click("Credits_extra_ship_01");
+
+            Assert.Equal(5, ShopScene.SaveData.Credits.Amount);
+            Assert.Equal(new[] { "PURCHASE FAILED" }, ShopScene.Texts("OverlayPopupTitle"));
+            Assert.Equal(ProductStatus.Unobtained, ShopScene.SaveData.GetProductStatus(ProductID.extra_ship_01));
+
+            var restored = new List<string>();
+            ShopScene.InApp.RestorePurchases(restored.Add);
+            Assert.Empty(restored);
+        }
+
+        [Fact]
+        public void ALocalPurchaseSetsTheStatusByPaymentAndGrantsThePack()
+        {
+            ShopScene.LoadMain();
+            List<GachaItemType> granted = null;
+            ShopScene.InApp.MakeLocalPurchase(ProductID.extra_ship_01, PaymentTypes.Credits, items => granted = items);
+            ShopScene.InApp.MakeLocalPurchase(ProductID.starter_pack, PaymentTypes.Money);
+
+            Assert.Equal(ProductStatus.BoughtWithCredits, ShopScene.SaveData.GetProductStatus(ProductID.extra_ship_01));
+            Assert.Equal(new[] { GachaItemType.ExtraShip1 }, granted);
+            Assert.Equal(ProductStatus.BoughtWithMoney, ShopScene.SaveData.GetProductStatus(ProductID.extra_ship_02));
+            Assert.Equal(5000, ShopScene.SaveData.Coins.Amount);
+            Assert.True(ShopScene.InApp.HasPurchasedAnythingWithMoney());
+        }
+
+        [Theory]
+        [InlineData(47.9, "", true)]
+        [InlineData(48.1, "", false)]
+        [InlineData(1, ", \"productStatuses\": [ { \"productID\": \"starter_pack\", \"status\": \"BoughtWithMoney\" } ]", false)]
+        public void TheWelcomePackIsAvailableForTheOfferHoursAfterInstallUntilBought(double hours, string more, bool available)
+        {
+            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(hours, more));
+            Assert.Equal(available, ShopScene.InApp.IsWelcomePackAvailable());
+        }
+
+        [Fact]
+        public void BoughtAndRetiredItemsLeaveTheShopAndBoughtOnesSortFirst()
+        {
+            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(100, ", \"productStatuses\": [ { \"productID\": \"extra_ship_03\", \"status\": \"BoughtWithCredits\" } ]"));
+            ShopScene.Click("Shop");
+
+            Assert.Equal(new[] { "GALAXIAN", "STARBLADE", "PACMAN", "SKYKID", "KATAMARI" }, ShopScene.Texts("Name").Take(5));
+            var ships = ShopScene.UIManager.GetScreenByName("ShopScreen").GetComponentsInChildren<ShipItemUI>(true);
+            Assert.Equal(new[] { "extra_ship_03", "extra_ship_01" }, ships.Take(2).Select(ship => ship.name));
+            Assert.Equal(170, ships[0].SortingValue());
+        }
+
+        [Fact]
+        public void RotatingOffersFollowEachOtherSkippingBoughtOnes()
+        {
+            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(100, ", \"productStatuses\": [ { \"productID\": \"extra_ship_04\", \"status\": \"BoughtWithMoney\" } ]"));
+            var controller = ShopScene.UIManager.GetScreenByName("Menu").GetComponentInChildren<SpecialOfferController>();
+            var shown = new List<string>();
+            for (int i = 0; i < 40; i++)
+            {
+                controller.OnScreenShow();
+                var offer = controller.GetComponentsInChildren<SpecialOffer>().SingleOrDefault();
+                if (offer != null)
+                    shown.Add(offer.name);
+            }
+
+            Assert.InRange(shown.Count, 10, 39);
+            Assert.All(shown, name => Assert.Contains(name, new[] { "CoinDoublerOffer", "SkyKidOffer" }));
+            for (int i = 1; i < shown.Count; i++)
+                Assert.NotEqual(shown[i - 1], shown[i]);
+        }
+
+        [Fact]
+        public void OffersOpenTheShopAtTheirCategory()
+        {
+            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(100));
+            var offer = ShopScene.UIManager.GetScreenByName("Menu").GetComponentsInChildren<CoinDoublerOffer>(true)[0];
+            offer.Show();
+            ShopScene.Click("CoinDoublerOffer");
+
+            Assert.True(ShopScene.IsShown("ShopScreen"));
+            Assert.Equal(0f, ShopScene.UIManager.GetScreenByName("ShopScreen").GetComponentInChildren<ScrollRect>().verticalNormalizedPosition);
+        }
+
+        [Fact]
+        public void NotificationsSkipAReadyChestAndAllWhenTurnedOff()
+        {
+            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(7));
+            Engine.Broadcast("OnApplicationPause", true);
+            Assert.Equal(new[] { 4 }, EtceteraAndroid.ScheduledNotifications.Select(n => n.requestCode));
+
+            PlayerPrefs.SetInt("Notifications", 0);
+            Engine.Broadcast("OnApplicationPause", true);
+            Assert.Empty(EtceteraAndroid.ScheduledNotifications);
+        }
+
+        [Fact]
+        public void UIEventsCarryTheirNameTypeActionAndParameter()
+        {
+            ShopScene.LoadMain();
+            var analytic = ServiceLocator.Instance.GetService<DeltaDnaGameAnalytic>();
+            Assert.IsType<GalagaDeltaDnaGameAnalytic>(analytic);
+            analytic.RecordUIButtonEvent("shopPurchaseIap", "productID", "coin_doubler");
+            analytic.RecordUIFlagEvent("upgradeScreenVideoProposed");
+
+            string[] events = ShopScene.UploadedEvents();
+            Assert.Contains("{\"eventName\":\"uiInteraction\",\"eventParams\":{\"UIName\":\"shopPurchaseIap\",\"UIType\":\"Button\",\"UIAction\":\"Clicked\",\"productID\":\"coin_doubler\"}}", events);
+            Assert.Contains("{\"eventName\":\"uiInteraction\",\"eventParams\":{\"UIName\":\"upgradeScreenVideoProposed\",\"UIType\":\"Flag\",\"UIAction\":\"Shown\"}}", events);
+        }
+    }
+}

@@ -30,7 +30,7 @@ namespace Tests.EngineParts
         [Fact]
         public void AudioComponentsPlayOnTheirCuesAndStopWhatTheyOwn()
         {
-            EngineScene.Reset();
+            TestScene.Reset();
             var service = new GameObject("Audio").AddComponent<AudioService>();
             ServiceLocator.Instance.RegisterInstance<IAudioService>(service);
 
@@ -69,7 +69,7 @@ namespace Tests.EngineParts
         [Fact]
         public void VisualComponentsApplyTheirPerFrameRules()
         {
-            EngineScene.Reset();
+            TestScene.Reset();
             var scene = new GameObject("Scene");
             scene.SetActive(false);
             scene.transform.rotation = Quaternion.Euler(0f, 0f, 45f);
@@ -116,7 +116,7 @@ namespace Tests.EngineParts
         [Fact]
         public void TrailQueueColourRotationAndSpawnComponentsApplyTheirRules()
         {
-            EngineScene.Reset();
+            TestScene.Reset();
             var scene = new GameObject("Scene");
             scene.SetActive(false);
 

@@ -1,24 +1,13 @@
-using System.IO;
 using System.Reflection;
-using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Galaga;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 namespace Tests.EngineParts
 {
-    /// <summary>A fresh engine, service locator and working folder; Main's services part built as the start does.</summary>
+    /// <summary>Main's services part built as the start does, and what the audio plays.</summary>
     internal static class EngineScene
     {
-        public static void Reset()
-        {
-            UnityEngine.Engine.Reset();
-            ServiceLocator.Instance.RemoveAll();
-            string folder = Path.Combine(Path.GetTempPath(), "engine-" + Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            Directory.SetCurrentDirectory(folder);
-        }
-
         /// <summary>A Main root holding only what BuildMainServices puts in it, activated.</summary>
         public static GameObject BuildMainServices()
         {

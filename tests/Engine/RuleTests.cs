@@ -13,7 +13,7 @@ namespace Tests.EngineParts
         [Fact]
         public void AudioContextOptionsDecideHowItPlays()
         {
-            EngineScene.Reset();
+            TestScene.Reset();
             var service = new GameObject("Audio").AddComponent<AudioService>();
             var ship = new GameObject("Ship");
             var context = new AudioContext

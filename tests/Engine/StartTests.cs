@@ -31,7 +31,7 @@ namespace Tests.EngineParts
         [Fact]
         public void SplashPlaysItsMusicLoadsMainThenFadesAndHandsOverToTheMenuMusic()
         {
-            EngineScene.Reset();
+            TestScene.Reset();
             LoadSplash();
             SplashScreen splash = Object.FindObjectOfType<SplashScreen>();
             Image logo = splash.GetComponentInChildren<Image>();
@@ -62,7 +62,7 @@ namespace Tests.EngineParts
         [Fact]
         public void SplashMusicSavedOffIsNotPlayed()
         {
-            EngineScene.Reset();
+            TestScene.Reset();
             PlayerPrefs.SetInt("MuteMusic", 0);
             LoadSplash();
             UnityEngine.Engine.Run(0.5f);
@@ -72,7 +72,7 @@ namespace Tests.EngineParts
         [Fact]
         public void ScreenshotKeyNumbersItsFilesAcrossStartsAndPauseKeyTogglesTime()
         {
-            EngineScene.Reset();
+            TestScene.Reset();
             EngineScene.BuildMainServices();
             UnityEngine.Engine.RunFrame();
             Input.PressKey(KeyCode.K);
@@ -103,7 +103,7 @@ namespace Tests.EngineParts
         [Fact]
         public void MapleSpawnEffectPlaysItsParticlesAndSoundOnEachSpawn()
         {
-            EngineScene.Reset();
+            TestScene.Reset();
             EngineScene.BuildMainServices();
             UnityEngine.Engine.RunFrame();
 

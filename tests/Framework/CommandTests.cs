@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Pelsara.Framework.Commands;
 using UnityEngine;
@@ -42,18 +41,7 @@ namespace Tests.Framework
 
         private static string[] CaptureLines(Action action)
         {
-            var output = new StringWriter();
-            TextWriter previous = Console.Out;
-            Console.SetOut(output);
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Console.SetOut(previous);
-            }
-            return output.ToString().Split('\n').Select(line => line.Trim()).ToArray();
+            return TestScene.Printed(action).Split('\n').Select(line => line.Trim()).ToArray();
         }
 
         [Fact]

@@ -23,69 +23,58 @@ namespace Tests.Menu
         [Fact]
         public void BuyingAnUpgradeTakesItsCostStartsTheTimerAndShowsTheReadyButton()
         {
-            MenuScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
-            Assert.Equal("1000", MenuScene.TextOf("Coins"));
-            var output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try
-            {
-                MenuScene.Click("Upgrades");
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.Contains("Audio: play ButtonClick", output.ToString());
-            Assert.Equal(new[] { "LASER", "SHIELD", "THREE CANNONS", "FIRE RATE" }, MenuScene.Active<Text>("Name").ConvertAll(text => text.text));
+            TestScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
+            Assert.Equal("1000", TestScene.TextOf("Coins"));
+            Assert.Contains("Audio: play ButtonClick", TestScene.Printed(() => TestScene.Click("Upgrades")));
+            Assert.Equal(new[] { "LASER", "SHIELD", "THREE CANNONS", "FIRE RATE" }, TestScene.Texts("Name"));
 
-            MenuScene.Click("Upgrade", 1);
+            TestScene.Click("Upgrade", 1);
 
-            Assert.Equal(900, MenuScene.SaveData.Coins.Amount);
+            Assert.Equal(900, TestScene.SaveData.Coins.Amount);
             Assert.True(Upgrade(AbilityType.Shield).IsUpgrading());
-            Assert.Single(MenuScene.Active<Button>("Ready"));
-            Assert.Equal("100", MenuScene.TextOf("ReadyCost"));
-            Assert.StartsWith("READY IN 00:0", MenuScene.TextOf("Time"));
-            Assert.Contains("\"amount\": 900", File.ReadAllText(MenuScene.SaveFile));
+            Assert.Single(TestScene.Active<Button>("Ready"));
+            Assert.Equal("100", TestScene.TextOf("ReadyCost"));
+            Assert.StartsWith("READY IN 00:0", TestScene.TextOf("Time"));
+            Assert.Contains("\"amount\": 900", File.ReadAllText(TestScene.SaveFile));
         }
 
         [Fact]
         public void ReadyCompletesTheRunningUpgradeNowForItsReadyCost()
         {
-            MenuScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
-            MenuScene.Click("Upgrades");
-            MenuScene.Click("Upgrade", 1);
+            TestScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
+            TestScene.Click("Upgrades");
+            TestScene.Click("Upgrade", 1);
 
-            MenuScene.Click("Ready");
+            TestScene.Click("Ready");
 
             AbilityUpgrade shield = Upgrade(AbilityType.Shield);
-            Assert.Equal(800, MenuScene.SaveData.Coins.Amount);
+            Assert.Equal(800, TestScene.SaveData.Coins.Amount);
             Assert.False(shield.IsUpgrading());
             Assert.Equal(1, shield.GetCurrentLevel());
-            Assert.Empty(MenuScene.Active<Button>("Ready"));
-            Assert.Equal("NEXT: DURATION +20%", MenuScene.TextOf("NextUpgrade", 1));
-            Assert.Equal("250", MenuScene.TextOf("UpgradeCost", 1));
+            Assert.Empty(TestScene.Active<Button>("Ready"));
+            Assert.Equal("NEXT: DURATION +20%", TestScene.TextOf("NextUpgrade", 1));
+            Assert.Equal("250", TestScene.TextOf("UpgradeCost", 1));
         }
 
         [Fact]
         public void AFinishedUpgradeShowsTheCalloutOnceAndOpeningItsRowClearsIt()
         {
             long finishedLongAgo = new DateTime(2020, 1, 1).Ticks;
-            MenuScene.LoadMain("{ \"abilityUpgrades\": [ { \"playerShipType\": \"Galaga\", \"abilityType\": \"Laser\", " +
+            TestScene.LoadMain("{ \"abilityUpgrades\": [ { \"playerShipType\": \"Galaga\", \"abilityType\": \"Laser\", " +
                 "\"upgradeableData\": { \"level\": 1, \"boughtTime\": " + finishedLongAgo + " } } ] }");
-            Assert.Equal("UPGRADE READY!", MenuScene.TextOf("CalloutText"));
+            Assert.Equal("UPGRADE READY!", TestScene.TextOf("CalloutText"));
 
-            MenuScene.Click("Upgrades");
+            TestScene.Click("Upgrades");
             Assert.Equal(0, ServiceLocator.Instance.GetService<AbilityNotificationChecker>().GetAbilityNotificationCount());
-            MenuScene.Click("Menu");
-            Assert.Empty(MenuScene.Active<Text>("CalloutText"));
+            TestScene.Click("Menu");
+            Assert.Empty(TestScene.Active<Text>("CalloutText"));
             Assert.Equal(1, Upgrade(AbilityType.Laser).GetCurrentLevel());
         }
 
         [Fact]
         public void SaveDataIsCreatedOnTheFirstStartAndLoadedWithEverythingAfter()
         {
-            MenuScene.LoadMain();
+            TestScene.LoadMain();
             var service = ServiceLocator.Instance.GetService<IPlayerSaveDataService>();
             Assert.Equal(PlayerSaveDataStatus.NewlyCreated, service.Status);
             PlayerSaveData saveData = service.PlayerSaveData;
@@ -119,7 +108,7 @@ namespace Tests.Menu
         [Fact]
         public void TheBackButtonReturnsToTheStackedScreenUnlessBlocked()
         {
-            MenuScene.LoadMain();
+            TestScene.LoadMain();
             var uiManager = ServiceLocator.Instance.GetService<UIManager>();
             uiManager.ChangeScreenTo("Upgrades");
 

@@ -62,21 +62,21 @@ namespace Tests.Menu
         [Fact]
         public void UpgradeButtonsAreOffWithTooFewCoinsAndWhileAnotherUpgradeOfTheShipRuns()
         {
-            MenuScene.LoadMain("{ \"coins\": { \"amount\": 150 } }");
-            MenuScene.Click("Upgrades");
-            Assert.All(MenuScene.Active<Button>("Upgrade"), button => Assert.True(button.interactable));
+            TestScene.LoadMain("{ \"coins\": { \"amount\": 150 } }");
+            TestScene.Click("Upgrades");
+            Assert.All(TestScene.Active<Button>("Upgrade"), button => Assert.True(button.interactable));
 
-            MenuScene.Click("Upgrade", 0);
+            TestScene.Click("Upgrade", 0);
 
-            Assert.Equal(50, MenuScene.SaveData.Coins.Amount);
-            Assert.All(MenuScene.Active<Button>("Upgrade"), button => Assert.False(button.interactable));
-            Assert.False(MenuScene.Active<Button>("Ready")[0].interactable);
+            Assert.Equal(50, TestScene.SaveData.Coins.Amount);
+            Assert.All(TestScene.Active<Button>("Upgrade"), button => Assert.False(button.interactable));
+            Assert.False(TestScene.Active<Button>("Ready")[0].interactable);
 
-            MenuScene.SaveData.Coins.AddAmount(1000);
-            MenuScene.Click("Menu");
-            MenuScene.Click("Upgrades");
-            Assert.All(MenuScene.Active<Button>("Upgrade"), button => Assert.False(button.interactable));
-            Assert.True(MenuScene.Active<Button>("Ready")[0].interactable);
+            TestScene.SaveData.Coins.AddAmount(1000);
+            TestScene.Click("Menu");
+            TestScene.Click("Upgrades");
+            Assert.All(TestScene.Active<Button>("Upgrade"), button => Assert.False(button.interactable));
+            Assert.True(TestScene.Active<Button>("Ready")[0].interactable);
         }
 
         [Fact]
@@ -116,7 +116,7 @@ namespace Tests.Menu
         [Fact]
         public void ALocalizedTextFillsInItsParametersAndFollowsTheLanguage()
         {
-            MenuScene.Reset();
+            TestScene.Reset();
             var languages = ScriptableObject.CreateInstance<LanguagesConfig>()
                 .SetField("languages", new[] { "English", "Test" }).SetField("defaultLanguage", "English");
             var service = new LocalizationService(languages, new FakeLanguages());

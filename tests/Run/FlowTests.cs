@@ -9,16 +9,14 @@ using Xunit;
 
 namespace Tests.Run
 {
-    using Engine = UnityEngine.Engine;
-
     [Collection("Engine")]
     public class FlowTests
     {
         [Fact]
         public void PlayThroughAStageToGameOverKeepsTheRunsCreditsAndHomeReturnsToMenu()
         {
-            RunScene.LoadMain();
-            RunScene.StartRun();
+            TestScene.LoadMain();
+            TestScene.StartRun();
             var gameplay = RunScene.Gameplay;
             Assert.IsType<StagePlayState>(gameplay.PlayStateMachine.CurrentState);
             Assert.NotEmpty(gameplay.EnemyManager.Enemies);
@@ -33,7 +31,7 @@ namespace Tests.Run
             var uiManager = ServiceLocator.Instance.GetService<UIManager>();
             var gameOver = uiManager.GetScreenByName("GameOver");
             Assert.True(gameOver.gameObject.activeSelf);
-            Assert.Equal(1, RunScene.SaveData.PlayerSaveData.Credits.Amount);
+            Assert.Equal(1, TestScene.SaveData.Credits.Amount);
 
             gameOver.GetComponentsInChildren<Button>()[0].onClick.Invoke();
             Engine.RunFrame();

@@ -8,8 +8,6 @@ using Grid = Pelsara.Galaga.Gameplay.GridSystem.Grid;
 
 namespace Tests.Run
 {
-    using Engine = UnityEngine.Engine;
-
     [Collection("Engine")]
     public class GridTests
     {

@@ -10,8 +10,6 @@ using Xunit;
 
 namespace Tests.Run
 {
-    using Engine = UnityEngine.Engine;
-
     [Collection("Engine")]
     public class MapleTests
     {
@@ -28,14 +26,14 @@ namespace Tests.Run
         /// <summary>A run through a sector of two stages: a maple may come only at the second.</summary>
         private static void StartTwoStageRun(bool creditsUnlocked)
         {
-            RunScene.LoadMain();
+            TestScene.LoadMain();
             if (creditsUnlocked)
-                RunScene.SaveData.PlayerSaveData.SetTutorialCompleted(TutorialType.CreditsTutorial);
+                TestScene.SaveData.SetTutorialCompleted(TutorialType.CreditsTutorial);
             RunScene.Gameplay.SectorController.SetField("sectorData", new List<SectorData>
             {
                 new SectorData { GameplayEvents = new List<GameplayEvent> { GameplayEvent.Stage, GameplayEvent.Stage } }
             });
-            RunScene.StartRun();
+            TestScene.StartRun();
         }
 
         [Fact]
@@ -66,8 +64,8 @@ namespace Tests.Run
         [Fact]
         public void TheDailyCountsComeBackWhenTheWindowHasEnded()
         {
-            RunScene.LoadMain();
-            var sectorData = RunScene.SaveData.PlayerSaveData.MapleSectorData;
+            TestScene.LoadMain();
+            var sectorData = TestScene.SaveData.MapleSectorData;
             Assert.Equal(DateTime.Now.Date.Ticks, sectorData.StartTime);
             Assert.Equal(DateTime.Now.Date.AddDays(1).AddSeconds(1).Ticks, sectorData.EndTime);
             int full = Maples.GetAvailableMaples(0);
@@ -75,8 +73,8 @@ namespace Tests.Run
             Assert.Equal(full - 1, Maples.GetAvailableMaples(0));
 
             sectorData.EndTime = DateTime.Now.AddMinutes(-1).Ticks;
-            RunScene.SaveData.Save();
-            RunScene.SaveData.Load();
+            TestScene.SaveService.Save();
+            TestScene.SaveService.Load();
             Assert.Equal(full, Maples.GetAvailableMaples(0));
             Assert.True(Maples.GetTimeUntilReset().TotalHours > 0);
         }

@@ -5,42 +5,40 @@ using Xunit;
 
 namespace Tests.Run
 {
-    using Engine = UnityEngine.Engine;
-
     [Collection("Engine")]
     public class MissionTests
     {
         /// <summary>The saved mission is set, saved and loaded again, as at a later start.</summary>
         private static MissionService Reload(string missionID, int progress, DateTime endTime)
         {
-            var data = RunScene.SaveData.PlayerSaveData.MissionData;
+            var data = TestScene.SaveData.MissionData;
             data.MissionID = missionID;
             data.Progress = progress;
             data.StartTime = endTime.AddDays(-1).Ticks;
             data.EndTime = endTime.Ticks;
-            RunScene.SaveData.Save();
-            RunScene.SaveData.Load();
+            TestScene.SaveService.Save();
+            TestScene.SaveService.Load();
             return ServiceLocator.Instance.GetService<MissionService>();
         }
 
         [Fact]
         public void AMissionIsAssignedOnTheFirstStart()
         {
-            RunScene.LoadMain();
+            TestScene.LoadMain();
             var mission = ServiceLocator.Instance.GetService<MissionService>().GetCurrentMission();
             Assert.False(string.IsNullOrEmpty(mission.GetID()));
-            Assert.Equal(mission.GetID(), RunScene.SaveData.PlayerSaveData.MissionData.MissionID);
+            Assert.Equal(mission.GetID(), TestScene.SaveData.MissionData.MissionID);
         }
 
         [Fact]
         public void KillsCountCompleteTheMissionOnceAndItCanBeClaimed()
         {
-            RunScene.LoadMain();
+            TestScene.LoadMain();
             var service = Reload("KillBees", 18, DateTime.Now.AddHours(5));
             var mission = service.GetCurrentMission();
             int completions = 0;
             mission.OnObjectiveCompletedEvent += _ => completions++;
-            RunScene.StartRun();
+            TestScene.StartRun();
 
             RunScene.Field("kill Butterfly");
             Assert.Equal(18, mission.GetProgressAmount());
@@ -57,9 +55,9 @@ namespace Tests.Run
         [Fact]
         public void RescuesAndPickUpsCountForTheirMissions()
         {
-            RunScene.LoadMain();
+            TestScene.LoadMain();
             var mission = Reload("RescueFriends", 0, DateTime.Now.AddHours(5)).GetCurrentMission();
-            RunScene.StartRun();
+            TestScene.StartRun();
             RunScene.Field("rescue");
             Assert.Equal(1, mission.GetProgressAmount());
 
@@ -72,7 +70,7 @@ namespace Tests.Run
         [Fact]
         public void AnExpiredUnfinishedMissionIsReplacedButAFinishedOneIsKept()
         {
-            RunScene.LoadMain();
+            TestScene.LoadMain();
             var mission = Reload("KillBees", 3, DateTime.Now.AddHours(-1)).GetCurrentMission();
             Assert.NotEqual("KillBees", mission.GetID());
             Assert.Equal(0, mission.GetProgressAmount());

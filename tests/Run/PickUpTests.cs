@@ -10,8 +10,6 @@ using Xunit;
 
 namespace Tests.Run
 {
-    using Engine = UnityEngine.Engine;
-
     [Collection("Engine")]
     public class PickUpTests
     {
@@ -23,8 +21,8 @@ namespace Tests.Run
         [Fact]
         public void EachPickUpDoesWhatItsPickedUpSays()
         {
-            RunScene.LoadMain();
-            RunScene.StartRun();
+            TestScene.LoadMain();
+            TestScene.StartRun();
             var player = RunScene.Gameplay.Player;
             var maples = ServiceLocator.Instance.GetService<MapleSpawningService>();
             int maplesBefore = maples.GetAvailableMaples(0);
@@ -43,7 +41,7 @@ namespace Tests.Run
             RunScene.Field("collect Coins");
             RunScene.Field("collect HyperSpaceCoins");
             Assert.Equal(2, InGame<InGameCoinsController>().Amount);
-            RunScene.SaveData.PlayerSaveData.SetProductStatus(ProductID.coin_doubler, ProductStatus.BoughtWithMoney);
+            TestScene.SaveData.SetProductStatus(ProductID.coin_doubler, ProductStatus.BoughtWithMoney);
             RunScene.Field("collect Coins");
             Assert.Equal(4, InGame<InGameCoinsController>().Amount);
 
@@ -54,8 +52,8 @@ namespace Tests.Run
         [Fact]
         public void APickUpNotReachedMovesThenExpiresButCreditsStayInPlace()
         {
-            RunScene.LoadMain();
-            RunScene.StartRun();
+            TestScene.LoadMain();
+            TestScene.StartRun();
             var controller = RunScene.Gameplay.PickUpController;
             var fireRate = controller.SpawnPickUp(PickUpType.FireRate, Vector3.zero);
             var credits = controller.SpawnPickUp(PickUpType.Credits, Vector3.zero);

@@ -6,8 +6,6 @@ using Xunit;
 
 namespace Tests.Run
 {
-    using Engine = UnityEngine.Engine;
-
     [Collection("Engine")]
     public class SectorTests
     {
@@ -19,14 +17,14 @@ namespace Tests.Run
         [Fact]
         public void EventsRunInOrderIntoTheNextSectorAndTheLastSectorRepeats()
         {
-            RunScene.LoadMain();
+            TestScene.LoadMain();
             var sectors = RunScene.Gameplay.SectorController;
             sectors.SetField("sectorData", new List<SectorData>
             {
                 Sector(GameplayEvent.Stage, GameplayEvent.Hyperspace, GameplayEvent.Stage, GameplayEvent.Boss),
                 Sector(GameplayEvent.Stage)
             });
-            RunScene.StartRun();
+            TestScene.StartRun();
             var play = RunScene.Gameplay.PlayStateMachine;
             Assert.Equal(2, sectors.StageCount);
             Assert.Equal(0, sectors.StageIndex);
@@ -54,8 +52,8 @@ namespace Tests.Run
         [Fact]
         public void TheBossFlybyPlaysInSectorOneAtEventIndexOne()
         {
-            RunScene.LoadMain();
-            RunScene.StartRun();
+            TestScene.LoadMain();
+            TestScene.StartRun();
             var flyby = System.Array.Find(RunScene.Gameplay.GetComponentsInChildren<Animation>(true), animation => animation.name == "FlybyBoss");
             Assert.False(flyby.gameObject.activeSelf);
 

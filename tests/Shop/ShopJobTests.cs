@@ -10,30 +10,28 @@ using Xunit;
 
 namespace Tests.Shop
 {
-    using Engine = UnityEngine.Engine;
-
     [Collection("Engine")]
     public class ShopJobTests
     {
         [Fact]
         public void TheShopListsItsItemsAndAMoneyPurchaseShowsTheBuyFailedPopup()
         {
-            ShopScene.LoadMain();
-            ShopScene.Click("Shop");
+            TestScene.LoadMain();
+            TestScene.Click("Shop");
 
-            Assert.Equal(new[] { "SHIPS", "COINS" }, ShopScene.Texts("CategoryTitle"));
+            Assert.Equal(new[] { "SHIPS", "COINS" }, TestScene.Texts("CategoryTitle"));
             Assert.Equal(new[] { "WELCOME PACK", "GALAXIAN", "STARBLADE", "XEVIUS", "PACMAN", "SKYKID", "KATAMARI", "COIN DOUBLER", "PILE OF COINS", "BAG OF COINS", "CHEST OF COINS" },
-                ShopScene.Texts("Name"));
-            Assert.Equal("1.99 USD", ShopScene.Texts("Price")[1]);
-            Assert.Equal("30", ShopScene.Texts("CreditCost")[0]);
+                TestScene.Texts("Name"));
+            Assert.Equal("1.99 USD", TestScene.Texts("Price")[1]);
+            Assert.Equal("30", TestScene.Texts("CreditCost")[0]);
 
-            ShopScene.Click("Buy_extra_ship_01");
-            Assert.Equal(new[] { "PURCHASE FAILED" }, ShopScene.Texts("OverlayPopupTitle"));
+            TestScene.Click("Buy_extra_ship_01");
+            Assert.Equal(new[] { "PURCHASE FAILED" }, TestScene.Texts("OverlayPopupTitle"));
             Assert.False(ShopScene.InApp.HasInAppPurchase(Pelsara.Implementation.InAppPurchases.Products.ProductID.extra_ship_01));
-            ShopScene.Click("OverlayPopupButton");
+            TestScene.Click("OverlayPopupButton");
             Assert.False(ShopScene.IsShown("OverlayPopupScreen"));
 
-            ShopScene.Click("Menu");
+            TestScene.Click("Menu");
             Assert.True(ShopScene.IsShown("Menu"));
             Assert.Contains(ShopScene.UploadedEvents(), line => line.Contains("\"UIName\":\"shopHome\""));
         }
@@ -41,24 +39,24 @@ namespace Tests.Shop
         [Fact]
         public void TheWelcomePackOfferShowsFirstAndOpensItsScreen()
         {
-            ShopScene.LoadMain();
-            Assert.Single(ShopScene.Active<Button>("WelcomePackOffer"));
-            Assert.Empty(ShopScene.Active<Button>("CoinDoublerOffer"));
+            TestScene.LoadMain();
+            Assert.Single(TestScene.Active<Button>("WelcomePackOffer"));
+            Assert.Empty(TestScene.Active<Button>("CoinDoublerOffer"));
 
-            ShopScene.Click("WelcomePackOffer");
+            TestScene.Click("WelcomePackOffer");
 
             Assert.True(ShopScene.IsShown("WelcomePackShopScreen"));
-            Assert.Equal("4.99 USD", ShopScene.Texts("Price")[0]);
+            Assert.Equal("4.99 USD", TestScene.Texts("Price")[0]);
         }
 
         [Fact]
         public void PauseSchedulesTheNotificationsResumeCancelsThemAndQuitSchedulesThemAgain()
         {
-            ShopScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
-            ShopScene.Click("Upgrades");
-            ShopScene.Click("Upgrade");
+            TestScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
+            TestScene.Click("Upgrades");
+            TestScene.Click("Upgrade");
 
-            string printed = ShopScene.Printed(() => Engine.Broadcast("OnApplicationPause", true));
+            string printed = TestScene.Printed(() => Engine.Broadcast("OnApplicationPause", true));
 
             Assert.Contains("Notification: schedule 1 in", printed);
             Assert.Equal(new[] { 1, 2, 4 }, EtceteraAndroid.ScheduledNotifications.Select(n => n.requestCode));
@@ -72,11 +70,11 @@ namespace Tests.Shop
         [Fact]
         public void ARunEndedUploadsItsStartAndCompletionAfterTheNewPlayer()
         {
-            ShopScene.LoadMain();
-            ShopScene.Click("Shop");
-            ShopScene.Click("Menu");
+            TestScene.LoadMain();
+            TestScene.Click("Shop");
+            TestScene.Click("Menu");
             ShopScene.PlayUntilGameOver();
-            ShopScene.Click("Home");
+            TestScene.Click("Home");
 
             string[] events = ShopScene.UploadedEvents();
             Assert.Contains("\"eventName\":\"newPlayer\"", events[0]);
@@ -88,11 +86,11 @@ namespace Tests.Shop
         [Fact]
         public void GameOverOffersTheUpgradeWhenCoinsCoverOneAndItOpensUpgradesAboveMenu()
         {
-            ShopScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
+            TestScene.LoadMain("{ \"coins\": { \"amount\": 1000 } }");
             ShopScene.PlayUntilGameOver();
-            Assert.Empty(ShopScene.Active<Button>("BuyNewShip"));
+            Assert.Empty(TestScene.Active<Button>("BuyNewShip"));
 
-            ShopScene.Click("UpgradeShip");
+            TestScene.Click("UpgradeShip");
 
             Assert.True(ShopScene.IsShown("Upgrades"));
             Assert.Contains(ShopScene.UploadedEvents(), line => line.Contains("\"upgradeButtonClicked\":\"True\""));
@@ -104,14 +102,14 @@ namespace Tests.Shop
         [Fact]
         public void TheUpgradesPanelWarnsThatNoVideoIsAvailableAndOpensTheShopAtTheShips()
         {
-            ShopScene.LoadMain();
-            ShopScene.Click("Upgrades");
+            TestScene.LoadMain();
+            TestScene.Click("Upgrades");
 
-            ShopScene.Click("ExtraCoins");
-            Assert.Equal(new[] { "NO VIDEO AVAILABLE" }, ShopScene.Texts("OverlayPopupTitle"));
-            ShopScene.Click("OverlayPopupButton");
+            TestScene.Click("ExtraCoins");
+            Assert.Equal(new[] { "NO VIDEO AVAILABLE" }, TestScene.Texts("OverlayPopupTitle"));
+            TestScene.Click("OverlayPopupButton");
 
-            ShopScene.Click("ShipSelect");
+            TestScene.Click("ShipSelect");
             Assert.True(ShopScene.IsShown("ShopScreen"));
             Assert.Equal(1f, ShopScene.UIManager.GetScreenByName("ShopScreen").GetComponentInChildren<ScrollRect>().verticalNormalizedPosition);
         }
@@ -119,16 +117,16 @@ namespace Tests.Shop
         [Fact]
         public void TheGachaScreenShowsEachItemThenRunsItsCallback()
         {
-            ShopScene.LoadMain();
+            TestScene.LoadMain();
             bool closed = false;
 
             GachaScreen.Show(new List<GachaItemType> { GachaItemType.ExtraShip1, GachaItemType.CoinPack1Coins }, () => closed = true);
             Engine.RunFrame();
-            Assert.Equal(new[] { "GALAXIAN" }, ShopScene.Texts("GachaItem"));
-            ShopScene.Click("GachaContinue");
+            Assert.Equal(new[] { "GALAXIAN" }, TestScene.Texts("GachaItem"));
+            TestScene.Click("GachaContinue");
             Engine.Run(1f);
-            Assert.Equal(new[] { "COINS x1000" }, ShopScene.Texts("GachaItem"));
-            ShopScene.Click("GachaContinue");
+            Assert.Equal(new[] { "COINS x1000" }, TestScene.Texts("GachaItem"));
+            TestScene.Click("GachaContinue");
             Engine.Run(1f);
 
             Assert.True(closed);

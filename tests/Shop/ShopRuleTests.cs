@@ -15,27 +15,25 @@ using Xunit;
 
 namespace Tests.Shop
 {
-    using Engine = UnityEngine.Engine;
-
     [Collection("Engine")]
     public class ShopRuleTests
     {
         [Fact]
         public void ACreditPurchaseTakesNothingWhenShortAndTheCreditsWhenEnoughThenMeetsTheLicenceCheck()
         {
-            ShopScene.LoadMain("{ \"credits\": { \"amount\": 35 } }");
+            TestScene.LoadMain("{ \"credits\": { \"amount\": 35 } }");
             bool? result = null;
             ShopScene.InApp.PurchaseWithCredits(ProductID.extra_ship_02, (success, payment, id) => result = success);
-            Assert.Equal(35, ShopScene.SaveData.Credits.Amount);
+            Assert.Equal(35, TestScene.SaveData.Credits.Amount);
             Assert.Null(result);
 
-            ShopScene.Click("Shop");
-            Assert.Throws<System.InvalidOperationException>(() => ShopScene.Click("Credits_extra_ship_02"));
-            ShopScene.Click("Credits_extra_ship_01");
+            TestScene.Click("Shop");
+            Assert.Throws<System.InvalidOperationException>(() => TestScene.Click("Credits_extra_ship_02"));
+            TestScene.Click("Credits_extra_ship_01");
 
-            Assert.Equal(5, ShopScene.SaveData.Credits.Amount);
-            Assert.Equal(new[] { "PURCHASE FAILED" }, ShopScene.Texts("OverlayPopupTitle"));
-            Assert.Equal(ProductStatus.Unobtained, ShopScene.SaveData.GetProductStatus(ProductID.extra_ship_01));
+            Assert.Equal(5, TestScene.SaveData.Credits.Amount);
+            Assert.Equal(new[] { "PURCHASE FAILED" }, TestScene.Texts("OverlayPopupTitle"));
+            Assert.Equal(ProductStatus.Unobtained, TestScene.SaveData.GetProductStatus(ProductID.extra_ship_01));
 
             var restored = new List<string>();
             ShopScene.InApp.RestorePurchases(restored.Add);
@@ -45,15 +43,15 @@ namespace Tests.Shop
         [Fact]
         public void ALocalPurchaseSetsTheStatusByPaymentAndGrantsThePack()
         {
-            ShopScene.LoadMain();
+            TestScene.LoadMain();
             List<GachaItemType> granted = null;
             ShopScene.InApp.MakeLocalPurchase(ProductID.extra_ship_01, PaymentTypes.Credits, items => granted = items);
             ShopScene.InApp.MakeLocalPurchase(ProductID.starter_pack, PaymentTypes.Money);
 
-            Assert.Equal(ProductStatus.BoughtWithCredits, ShopScene.SaveData.GetProductStatus(ProductID.extra_ship_01));
+            Assert.Equal(ProductStatus.BoughtWithCredits, TestScene.SaveData.GetProductStatus(ProductID.extra_ship_01));
             Assert.Equal(new[] { GachaItemType.ExtraShip1 }, granted);
-            Assert.Equal(ProductStatus.BoughtWithMoney, ShopScene.SaveData.GetProductStatus(ProductID.extra_ship_02));
-            Assert.Equal(5000, ShopScene.SaveData.Coins.Amount);
+            Assert.Equal(ProductStatus.BoughtWithMoney, TestScene.SaveData.GetProductStatus(ProductID.extra_ship_02));
+            Assert.Equal(5000, TestScene.SaveData.Coins.Amount);
             Assert.True(ShopScene.InApp.HasPurchasedAnythingWithMoney());
         }
 
@@ -63,17 +61,17 @@ namespace Tests.Shop
         [InlineData(1, ", \"productStatuses\": [ { \"productID\": \"starter_pack\", \"status\": \"BoughtWithMoney\" } ]", false)]
         public void TheWelcomePackIsAvailableForTheOfferHoursAfterInstallUntilBought(double hours, string more, bool available)
         {
-            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(hours, more));
+            TestScene.LoadMain(ShopScene.InstalledHoursAgo(hours, more));
             Assert.Equal(available, ShopScene.InApp.IsWelcomePackAvailable());
         }
 
         [Fact]
         public void BoughtAndRetiredItemsLeaveTheShopAndBoughtOnesSortFirst()
         {
-            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(100, ", \"productStatuses\": [ { \"productID\": \"extra_ship_03\", \"status\": \"BoughtWithCredits\" } ]"));
-            ShopScene.Click("Shop");
+            TestScene.LoadMain(ShopScene.InstalledHoursAgo(100, ", \"productStatuses\": [ { \"productID\": \"extra_ship_03\", \"status\": \"BoughtWithCredits\" } ]"));
+            TestScene.Click("Shop");
 
-            Assert.Equal(new[] { "GALAXIAN", "STARBLADE", "PACMAN", "SKYKID", "KATAMARI" }, ShopScene.Texts("Name").Take(5));
+            Assert.Equal(new[] { "GALAXIAN", "STARBLADE", "PACMAN", "SKYKID", "KATAMARI" }, TestScene.Texts("Name").Take(5));
             var ships = ShopScene.UIManager.GetScreenByName("ShopScreen").GetComponentsInChildren<ShipItemUI>(true);
             Assert.Equal(new[] { "extra_ship_03", "extra_ship_01" }, ships.Take(2).Select(ship => ship.name));
             Assert.Equal(170, ships[0].SortingValue());
@@ -82,7 +80,7 @@ namespace Tests.Shop
         [Fact]
         public void RotatingOffersFollowEachOtherSkippingBoughtOnes()
         {
-            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(100, ", \"productStatuses\": [ { \"productID\": \"extra_ship_04\", \"status\": \"BoughtWithMoney\" } ]"));
+            TestScene.LoadMain(ShopScene.InstalledHoursAgo(100, ", \"productStatuses\": [ { \"productID\": \"extra_ship_04\", \"status\": \"BoughtWithMoney\" } ]"));
             var controller = ShopScene.UIManager.GetScreenByName("Menu").GetComponentInChildren<SpecialOfferController>();
             var shown = new List<string>();
             for (int i = 0; i < 40; i++)
@@ -102,10 +100,10 @@ namespace Tests.Shop
         [Fact]
         public void OffersOpenTheShopAtTheirCategory()
         {
-            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(100));
+            TestScene.LoadMain(ShopScene.InstalledHoursAgo(100));
             var offer = ShopScene.UIManager.GetScreenByName("Menu").GetComponentsInChildren<CoinDoublerOffer>(true)[0];
             offer.Show();
-            ShopScene.Click("CoinDoublerOffer");
+            TestScene.Click("CoinDoublerOffer");
 
             Assert.True(ShopScene.IsShown("ShopScreen"));
             Assert.Equal(0f, ShopScene.UIManager.GetScreenByName("ShopScreen").GetComponentInChildren<ScrollRect>().verticalNormalizedPosition);
@@ -114,7 +112,7 @@ namespace Tests.Shop
         [Fact]
         public void NotificationsSkipAReadyChestAndAllWhenTurnedOff()
         {
-            ShopScene.LoadMain(ShopScene.InstalledHoursAgo(7));
+            TestScene.LoadMain(ShopScene.InstalledHoursAgo(7));
             Engine.Broadcast("OnApplicationPause", true);
             Assert.Equal(new[] { 4 }, EtceteraAndroid.ScheduledNotifications.Select(n => n.requestCode));
 
@@ -126,7 +124,7 @@ namespace Tests.Shop
         [Fact]
         public void UIEventsCarryTheirNameTypeActionAndParameter()
         {
-            ShopScene.LoadMain();
+            TestScene.LoadMain();
             var analytic = ServiceLocator.Instance.GetService<DeltaDnaGameAnalytic>();
             Assert.IsType<GalagaDeltaDnaGameAnalytic>(analytic);
             analytic.RecordUIButtonEvent("shopPurchaseIap", "productID", "coin_doubler");

@@ -1,3 +1,4 @@
+// The play is a stand-in: the host reports what happens on the field (see the README).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Part of the Unity stand-in: AnimationCurve and its Keyframe (Hermite curve through the keys, clamped at both ends).
+// Part of the Unity stand-in: AnimationCurve and its Keyframe (Hermite curve through the keys with flat tangents, clamped at both ends).
 using System;
 
 namespace UnityEngine
@@ -7,20 +7,11 @@ namespace UnityEngine
     {
         public float time;
         public float value;
-        public float inTangent;
-        public float outTangent;
 
         public Keyframe(float time, float value)
-            : this(time, value, 0f, 0f)
-        {
-        }
-
-        public Keyframe(float time, float value, float inTangent, float outTangent)
         {
             this.time = time;
             this.value = value;
-            this.inTangent = inTangent;
-            this.outTangent = outTangent;
         }
     }
 
@@ -30,27 +21,18 @@ namespace UnityEngine
         [SerializeField]
         private Keyframe[] keyframes;
 
+        /// <summary>
+        /// A curve through a copy of the keys, in time order.
+        /// </summary>
         public AnimationCurve(params Keyframe[] keys)
         {
-            this.keys = keys;
-        }
-
-        /// <summary>
-        /// A copy of the keys, in time order.
-        /// </summary>
-        public Keyframe[] keys
-        {
-            get { return (Keyframe[])keyframes.Clone(); }
-            set
-            {
-                keyframes = value == null ? new Keyframe[0] : (Keyframe[])value.Clone();
-                Array.Sort(keyframes, (left, right) => left.time.CompareTo(right.time));
-            }
+            keyframes = keys == null ? new Keyframe[0] : (Keyframe[])keys.Clone();
+            Array.Sort(keyframes, (left, right) => left.time.CompareTo(right.time));
         }
 
         /// <summary>
         /// The curve's value at the time: the first key's value before it, the last key's after it,
-        /// 0 with no keys. An infinite tangent holds the earlier key's value (a step).
+        /// 0 with no keys.
         /// </summary>
         public float Evaluate(float time)
         {
@@ -72,20 +54,13 @@ namespace UnityEngine
             return keyframes[keyframes.Length - 1].value;
         }
 
+        /// <summary>
+        /// Eases from one key's value to the next: the Hermite curve with both tangents flat.
+        /// </summary>
         private static float Interpolate(Keyframe from, Keyframe to, float time)
         {
-            float span = to.time - from.time;
-            if (float.IsInfinity(from.outTangent) || float.IsInfinity(to.inTangent))
-            {
-                return from.value;
-            }
-            float t = (time - from.time) / span;
-            float t2 = t * t;
-            float t3 = t2 * t;
-            return (2f * t3 - 3f * t2 + 1f) * from.value
-                + (t3 - 2f * t2 + t) * span * from.outTangent
-                + (-2f * t3 + 3f * t2) * to.value
-                + (t3 - t2) * span * to.inTangent;
+            float t = (time - from.time) / (to.time - from.time);
+            return from.value + (to.value - from.value) * t * t * (3f - 2f * t);
         }
     }
 }

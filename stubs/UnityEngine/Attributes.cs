@@ -50,11 +50,8 @@ namespace UnityEngine
 
     public sealed class MultilineAttribute : PropertyAttribute
     {
-        public readonly int lines;
-
         public MultilineAttribute(int lines)
         {
-            this.lines = lines;
         }
     }
 

@@ -13,11 +13,6 @@ namespace UnityEngine
             return downThisFrame.Contains(key);
         }
 
-        public static bool GetKey(KeyCode key)
-        {
-            return downThisFrame.Contains(key);
-        }
-
         /// <summary>
         /// Stand-in only: the key goes down for the next frame run, and up at its end.
         /// </summary>

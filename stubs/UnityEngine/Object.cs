@@ -47,11 +47,6 @@ namespace UnityEngine
             return !(x == y);
         }
 
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
-        }
-
         /// <summary>
         /// A copy of the object. For a GameObject or a component, the whole GameObject tree is copied with
         /// its components and their serialized fields; references into the tree point into the copy.

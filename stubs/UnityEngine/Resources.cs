@@ -8,14 +8,10 @@ namespace UnityEngine
     {
         /// <summary>
         /// The file Resources/&lt;path&gt;.&lt;any extension&gt; under the program's folder as a TextAsset
-        /// named after the file; null when there is none (or T cannot hold a TextAsset).
+        /// named after the file; null when there is none.
         /// </summary>
         public static T Load<T>(string path) where T : Object
         {
-            if (!typeof(T).IsAssignableFrom(typeof(TextAsset)))
-            {
-                return null;
-            }
             string fullPath = Path.Combine(AppContext.BaseDirectory, "Resources", path);
             string folder = Path.GetDirectoryName(fullPath);
             string fileName = Path.GetFileName(fullPath);

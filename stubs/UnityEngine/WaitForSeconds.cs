@@ -1,11 +1,7 @@
-// Part of the Unity stand-in: the yield instructions; WaitForSeconds waits in scaled time (the Routine runner reads seconds).
+// Part of the Unity stand-in: WaitForSeconds, which waits in scaled time (the Routine runner reads seconds).
 namespace UnityEngine
 {
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         public readonly float seconds;
 

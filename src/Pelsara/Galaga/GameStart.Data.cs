@@ -3,9 +3,7 @@ using Pelsara.Galaga.Data;
 using Pelsara.Galaga.Gameplay;
 using Pelsara.Galaga.Gameplay.Abilities;
 using Pelsara.Galaga.Gameplay.PlayerData;
-using Pelsara.Galaga.Notifications;
 using Pelsara.Implementation.Cloud;
-using Pelsara.Implementation.GameAnalytic;
 using UnityEngine;
 using Locator = Pelsara.Framework.Core.ServiceLocator.ServiceLocator;
 
@@ -15,8 +13,7 @@ namespace Pelsara.Galaga
     {
         /// <summary>
         /// The config, the player's save data (loaded here, so the parts after this one find it), the localized
-        /// strings, the game data, the ability upgrades and their notification count, notifications, cloud save
-        /// and analytics.
+        /// strings, the game data, the ability upgrades and their notification count, and cloud save.
         /// </summary>
         static partial void BuildMainData(GameObject root)
         {
@@ -32,12 +29,7 @@ namespace Pelsara.Galaga
             Locator.Instance.RegisterInstance(new GameDataController());
             Locator.Instance.RegisterInstance(new AbilityUpgradeFactory());
             Locator.Instance.RegisterInstance(new AbilityNotificationChecker());
-            Locator.Instance.RegisterInstance(new NotificationController());
             Locator.Instance.RegisterInstance(new CloudService());
-
-            var gameAnalytic = new DeltaDnaGameAnalytic();
-            Locator.Instance.RegisterInstance<GameAnalytic>(gameAnalytic);
-            Locator.Instance.RegisterInstance(gameAnalytic);
         }
     }
 }

@@ -7,6 +7,7 @@ using Pelsara.Galaga.UI;
 using Pelsara.Galaga.UI.Screens;
 using Pelsara.Galaga.UI.Widgets;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 using Locator = Pelsara.Framework.Core.ServiceLocator.ServiceLocator;
 
@@ -58,12 +59,7 @@ namespace Pelsara.Galaga
             menu.AddComponent<UIBaseScreen>();
             menu.SetActive(false);
 
-            var currencyDisplay = Create("CurrencyDisplay", menu.transform);
-            var coinButton = CreateButton("CoinButton", currencyDisplay.transform, "MenuCoins", clickSound);
-            coinButton.onClick.AddListener(() => uiManager.ChangeScreenTo("ShopScreen"));
-            currencyDisplay.AddComponent<MenuCurrencyDisplay>()
-                .SetField("coinsText", CreateText("Coins", currencyDisplay.transform, ""))
-                .SetField("coinButton", coinButton.gameObject);
+            CreateCurrencyDisplay(menu.transform, clickSound, () => uiManager.ChangeScreenTo("ShopScreen"));
 
             var play = CreateButton("Play", menu.transform, "MenuPlay", clickSound);
             play.onClick.AddListener(() => gameStateMachine.DoTransition<StartGameTransition>());
@@ -144,6 +140,22 @@ namespace Pelsara.Galaga
 
             var menuButton = CreateButton("Menu", upgrades.transform, "UpgradesMenuButton", clickSound);
             menuButton.onClick.AddListener(() => uiManager.ChangeScreenTo("Menu"));
+        }
+
+        /// <summary>
+        /// The coins and the coin button at the top of a menu screen; onCoinClick, when given, runs on the button.
+        /// </summary>
+        private static MenuCurrencyDisplay CreateCurrencyDisplay(Transform screen, AudioContext clickSound, UnityAction onCoinClick)
+        {
+            var currencyDisplay = Create("CurrencyDisplay", screen);
+            var coinButton = CreateButton("CoinButton", currencyDisplay.transform, "MenuCoins", clickSound);
+            if (onCoinClick != null)
+            {
+                coinButton.onClick.AddListener(onCoinClick);
+            }
+            return currencyDisplay.AddComponent<MenuCurrencyDisplay>()
+                .SetField("coinsText", CreateText("Coins", currencyDisplay.transform, ""))
+                .SetField("coinButton", coinButton.gameObject);
         }
 
         /// <summary>A Text with the given text.</summary>

@@ -92,7 +92,7 @@ namespace Pelsara.Galaga
             var flyby = Create("BossFlyby", gameplay.transform);
             var flybyBoss = Create("FlybyBoss", flyby.transform).AddComponent<Animation>();
             flybyBoss.clip = AnimationClip.Create("BossFlyby", 5f);
-            var flybyAudio = new AudioContext { Clip = AudioClip.Create("BossFlyby", 2 * 44100, 1, 44100, false), Options = AudioOption.Sound_2D };
+            var flybyAudio = new AudioContext { Clip = CreateClip("BossFlyby", 2f), Options = AudioOption.Sound_2D };
             flyby.AddComponent<BossFlyby>().SetField("bossAnimation", flybyBoss).SetField("bossAudio", flybyAudio);
 
             var uiManager = root.GetComponentsInChildren<UIManager>(true)[0];

@@ -51,7 +51,7 @@ namespace Pelsara.Galaga
 
         /// <summary>
         /// The purchase controller takes its products from Shop/Products; the notification controller and the
-        /// analytics replace the plain ones registered with the data.
+        /// analytics are registered under each type the code asks them by.
         /// </summary>
         private static void BuildShopServices(GameObject root)
         {
@@ -119,11 +119,7 @@ namespace Pelsara.Galaga
             screen.SetActive(false);
             CreateLocalizedText("Title", screen.transform, titleKey);
 
-            var currencyDisplay = Create("CurrencyDisplay", screen.transform);
-            var coinButton = CreateButton("CoinButton", currencyDisplay.transform, "MenuCoins", clickSound);
-            var coinDisplay = currencyDisplay.AddComponent<MenuCurrencyDisplay>()
-                .SetField("coinsText", CreateText("Coins", currencyDisplay.transform, ""))
-                .SetField("coinButton", coinButton.gameObject);
+            var coinDisplay = CreateCurrencyDisplay(screen.transform, clickSound, null);
 
             var menuButton = CreateButton("Menu", screen.transform, "ShopMenuButton", clickSound);
 

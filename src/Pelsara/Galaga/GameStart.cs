@@ -11,7 +11,7 @@ namespace Pelsara.Galaga
     {
         public static void RegisterScenes()
         {
-            SceneManager.RegisterSceneBuilder("Splash", BuildSplash);
+            SceneManager.RegisterSceneBuilder("Splash", BuildSplashScene);
             SceneManager.RegisterSceneBuilder("Main", BuildMain);
             SceneManager.RegisterSceneBuilder("CommandTester", BuildCommandTester);
         }
@@ -36,11 +36,6 @@ namespace Pelsara.Galaga
             root.AddComponent<CommandTester>();
         }
 
-        private static void BuildSplash()
-        {
-            BuildSplashScene();
-        }
-
         /// <summary>Splash: the splash screen with its graphics, collider and music.</summary>
         static partial void BuildSplashScene();
 
@@ -63,7 +58,7 @@ namespace Pelsara.Galaga
         /// <summary>Audio, application services, input, pools, camera and background.</summary>
         static partial void BuildMainServices(GameObject root);
 
-        /// <summary>Save data, config, localization, game data, upgrades, notifications, analytics.</summary>
+        /// <summary>Save data, config, localization, game data, upgrades, cloud save.</summary>
         static partial void BuildMainData(GameObject root);
 
         /// <summary>The UI manager with the Menu and Upgrades screens; the game state machine.</summary>

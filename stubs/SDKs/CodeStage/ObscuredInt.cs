@@ -22,10 +22,5 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         {
             return value.value;
         }
-
-        public override string ToString()
-        {
-            return value.ToString();
-        }
     }
 }

@@ -8,41 +8,21 @@ namespace Prime31
     {
         private const string PurchaseFailedMessage = "Unable to buy item (the store stand-in takes no payment)";
 
-        private static string publicKey;
-
         /// <summary>
         /// The purchases the store knows of for this account: none.
         /// </summary>
         public static List<GooglePurchase> androidPurchasedItems = new List<GooglePurchase>();
 
-        /// <summary>
-        /// Test-only: products the store answers with instead of none. Only tests set it.
-        /// </summary>
-        public static List<IAPProduct> TestProductData { get; set; }
-
         public static void init(string androidPublicKey)
         {
-            publicKey = androidPublicKey;
         }
 
         /// <summary>
-        /// Answers at once with the requested products the store has: none, unless a test gave some.
+        /// Answers at once: the store has no product data.
         /// </summary>
         public static void requestProductData(string[] iosProductIds, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
         {
-            List<IAPProduct> products = new List<IAPProduct>();
-            if (TestProductData != null)
-            {
-                for (int i = 0; i < TestProductData.Count; i++)
-                {
-                    string id = TestProductData[i].productId;
-                    if (Array.IndexOf(iosProductIds, id) >= 0 || Array.IndexOf(androidSkus, id) >= 0)
-                    {
-                        products.Add(TestProductData[i]);
-                    }
-                }
-            }
-            completionHandler(products);
+            completionHandler(new List<IAPProduct>());
         }
 
         public static void purchaseConsumableProduct(string productId, Action<bool, string> completionHandler)

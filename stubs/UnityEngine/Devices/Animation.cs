@@ -36,7 +36,6 @@ namespace UnityEngine
         public WrapMode wrapMode
         {
             get { return animationWrapMode; }
-            set { animationWrapMode = value; }
         }
 
         public bool isPlaying
@@ -111,7 +110,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Plays the named clip and stops the others. A clip already playing goes on from where it
-        /// is; a stopped one starts from its time, which Stop and the end of a clip rewind to 0.
+        /// is; a stopped one starts from its time, which the end of a clip rewinds to 0.
         /// </summary>
         public bool Play(string animation)
         {
@@ -135,22 +134,6 @@ namespace UnityEngine
             return true;
         }
 
-        public bool IsPlaying(string name)
-        {
-            AnimationState state = this[name];
-            return state != null && state.enabled;
-        }
-
-        public void Stop()
-        {
-            List<AnimationState> all = States;
-            for (int i = 0; i < all.Count; i++)
-            {
-                all[i].enabled = false;
-                all[i].time = 0f;
-            }
-        }
-
         public void Rewind()
         {
             List<AnimationState> all = States;
@@ -169,8 +152,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Moves the playing states on by scaled time. A state that wraps Once stops at the end of
-        /// its clip and rewinds; Loop, PingPong and ClampForever keep playing.
+        /// Moves the playing states on by scaled time. Every wrap mode here plays once: a state
+        /// stops at the end of its clip and rewinds.
         /// </summary>
         protected internal override void EngineTick(float deltaTime, float unscaledDeltaTime)
         {
@@ -184,10 +167,7 @@ namespace UnityEngine
                 }
 
                 state.time += deltaTime * state.speed;
-
-                WrapMode mode = state.wrapMode != WrapMode.Default ? state.wrapMode : animationWrapMode;
-                bool once = mode == WrapMode.Default || mode == WrapMode.Once;
-                if (once && state.speed >= 0f && state.time >= state.length)
+                if (state.time >= state.length)
                 {
                     state.enabled = false;
                     state.time = 0f;

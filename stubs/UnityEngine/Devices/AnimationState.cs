@@ -25,7 +25,7 @@ namespace UnityEngine
         public bool enabled { get; set; }
 
         /// <summary>
-        /// Seconds into the clip; it keeps growing past the length for looping states.
+        /// Seconds into the clip.
         /// </summary>
         public float time { get; set; }
 

@@ -52,7 +52,6 @@ namespace UnityEngine
                 Color value;
                 return colors.TryGetValue(MainColor, out value) ? value : Color.white;
             }
-            set { colors[MainColor] = value; }
         }
 
         /// <summary>

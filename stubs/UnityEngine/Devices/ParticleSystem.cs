@@ -11,15 +11,6 @@ namespace UnityEngine
         private bool playing;
         private float systemTime;
 
-        /// <summary>
-        /// Seconds one cycle of the system lasts.
-        /// </summary>
-        public float duration
-        {
-            get { return systemDuration; }
-            set { systemDuration = value; }
-        }
-
         public bool loop
         {
             get { return systemLoop; }

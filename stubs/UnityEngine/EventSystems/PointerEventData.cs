@@ -1,15 +1,7 @@
 // Part of the Unity stand-in: the event data handed to the pointer handlers.
 namespace UnityEngine.EventSystems
 {
-    public abstract class AbstractEventData
-    {
-    }
-
-    public class BaseEventData : AbstractEventData
-    {
-    }
-
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
         /// <summary>
         /// Created by PointerInput, which plays the event system's part.
@@ -17,8 +9,6 @@ namespace UnityEngine.EventSystems
         internal PointerEventData()
         {
         }
-
-        public Vector2 position { get; set; }
 
         public Vector2 delta { get; set; }
     }

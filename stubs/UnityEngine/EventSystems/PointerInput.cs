@@ -5,8 +5,10 @@ namespace UnityEngine.EventSystems
 {
     public static class PointerInput
     {
-        // The pointer's data from its press to its release, handed to every event in between.
+        // The pointer's data from its press to its release, handed to every event in between, and
+        // where the pointer is.
         private static PointerEventData pointer;
+        private static Vector2 pointerPosition;
 
         /// <summary>
         /// A press at position: a new pointer with no movement yet.
@@ -14,7 +16,7 @@ namespace UnityEngine.EventSystems
         public static void Down(Vector2 position)
         {
             pointer = new PointerEventData();
-            pointer.position = position;
+            pointerPosition = position;
             pointer.delta = Vector2.zero;
             PointerEventData data = pointer;
             Deliver<IPointerDownHandler>(handler => handler.OnPointerDown(data));
@@ -26,8 +28,7 @@ namespace UnityEngine.EventSystems
         public static void Up(Vector2 position)
         {
             PointerEventData data = Current();
-            data.delta = new Vector2(position.x - data.position.x, position.y - data.position.y);
-            data.position = position;
+            data.delta = new Vector2(position.x - pointerPosition.x, position.y - pointerPosition.y);
             pointer = null;
             Deliver<IPointerUpHandler>(handler => handler.OnPointerUp(data));
         }
@@ -39,7 +40,7 @@ namespace UnityEngine.EventSystems
         {
             PointerEventData data = Current();
             data.delta = delta;
-            data.position = new Vector2(data.position.x + delta.x, data.position.y + delta.y);
+            pointerPosition = new Vector2(pointerPosition.x + delta.x, pointerPosition.y + delta.y);
             Deliver<IDragHandler>(handler => handler.OnDrag(data));
         }
 
@@ -48,6 +49,7 @@ namespace UnityEngine.EventSystems
             if (pointer == null)
             {
                 pointer = new PointerEventData();
+                pointerPosition = Vector2.zero;
             }
             return pointer;
         }

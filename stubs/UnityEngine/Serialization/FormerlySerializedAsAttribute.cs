@@ -6,16 +6,8 @@ namespace UnityEngine.Serialization
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true, Inherited = false)]
     public class FormerlySerializedAsAttribute : Attribute
     {
-        private readonly string formerName;
-
         public FormerlySerializedAsAttribute(string oldName)
         {
-            formerName = oldName;
-        }
-
-        public string oldName
-        {
-            get { return formerName; }
         }
     }
 }

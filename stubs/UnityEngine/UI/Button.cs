@@ -9,19 +9,11 @@ namespace UnityEngine.UI
         {
         }
 
-        private ButtonClickedEvent clickedEvent = new ButtonClickedEvent();
+        private readonly ButtonClickedEvent clickedEvent = new ButtonClickedEvent();
 
         public ButtonClickedEvent onClick
         {
-            get
-            {
-                if (clickedEvent == null)
-                {
-                    clickedEvent = new ButtonClickedEvent();
-                }
-                return clickedEvent;
-            }
-            set { clickedEvent = value; }
+            get { return clickedEvent; }
         }
     }
 }

@@ -1,9 +1,7 @@
 // Part of the Unity stand-in: CanvasScaler, holding the reference resolution the UI is laid out for.
-using UnityEngine.EventSystems;
-
 namespace UnityEngine.UI
 {
-    public class CanvasScaler : UIBehaviour
+    public class CanvasScaler : MonoBehaviour
     {
         // Unity's default reference resolution is 800x600.
         [SerializeField]

@@ -1,9 +1,7 @@
 // Part of the Unity stand-in: Graphic, the base of the UI's visible parts.
-using UnityEngine.EventSystems;
-
 namespace UnityEngine.UI
 {
-    public abstract class Graphic : UIBehaviour
+    public abstract class Graphic : MonoBehaviour
     {
         [SerializeField]
         private Color graphicColor = Color.white;
@@ -63,9 +61,5 @@ namespace UnityEngine.UI
         {
             return fadeIgnoresTimeScale ? Time.unscaledTime : Time.time;
         }
-    }
-
-    public abstract class MaskableGraphic : Graphic
-    {
     }
 }

@@ -1,7 +1,7 @@
 // Part of the Unity stand-in: Image, a Graphic showing a sprite.
 namespace UnityEngine.UI
 {
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         [SerializeField]
         private Sprite imageSprite;

@@ -1,9 +1,7 @@
 // Part of the Unity stand-in: ScrollRect, holding the content it scrolls and its vertical scroll position.
-using UnityEngine.EventSystems;
-
 namespace UnityEngine.UI
 {
-    public class ScrollRect : UIBehaviour
+    public class ScrollRect : MonoBehaviour
     {
         [SerializeField]
         private RectTransform scrollContent;

@@ -1,9 +1,7 @@
 // Part of the Unity stand-in: Selectable, the base of Button, holding interactable and its image.
-using UnityEngine.EventSystems;
-
 namespace UnityEngine.UI
 {
-    public class Selectable : UIBehaviour
+    public class Selectable : MonoBehaviour
     {
         [SerializeField]
         private bool selectableInteractable = true;
@@ -30,7 +28,6 @@ namespace UnityEngine.UI
                 }
                 return targetImage;
             }
-            set { targetImage = value; }
         }
     }
 }

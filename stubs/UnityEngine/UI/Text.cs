@@ -1,7 +1,7 @@
 // Part of the Unity stand-in: Text, a Graphic showing a string.
 namespace UnityEngine.UI
 {
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         [SerializeField]
         private string textValue = string.Empty;

@@ -12,7 +12,6 @@ namespace Pelsara.Framework.Audio
         private readonly AudioSource audioSource;
         private readonly GameObject trackedObject;
         private float delayLeft;
-        private bool delayed;
         private bool paused;
         private bool ended;
 
@@ -35,8 +34,7 @@ namespace Pelsara.Framework.Audio
             }
 
             delayLeft = delay;
-            delayed = delay > 0f;
-            if (!delayed)
+            if (!Delayed)
             {
                 audioSource.Play();
             }
@@ -55,7 +53,12 @@ namespace Pelsara.Framework.Audio
         /// </summary>
         internal bool IsPlaying
         {
-            get { return !ended && (delayed || paused || audioSource.isPlaying); }
+            get { return !ended && (Delayed || paused || audioSource.isPlaying); }
+        }
+
+        private bool Delayed
+        {
+            get { return delayLeft > 0f; }
         }
 
         public void Stop()
@@ -96,12 +99,11 @@ namespace Pelsara.Framework.Audio
             {
                 return;
             }
-            if (delayed)
+            if (Delayed)
             {
                 delayLeft -= unscaledDeltaTime;
-                if (delayLeft <= 0f)
+                if (!Delayed)
                 {
-                    delayed = false;
                     audioSource.Play();
                 }
             }

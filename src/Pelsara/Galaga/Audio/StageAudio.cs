@@ -5,7 +5,7 @@ using UnityEngine;
 namespace Pelsara.Galaga.Audio
 {
     /// <summary>
-    /// Plays the music of the menu and the stages.
+    /// Plays the menu music.
     /// </summary>
     public class StageAudio : MonoBehaviour
     {

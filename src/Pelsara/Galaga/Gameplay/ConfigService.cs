@@ -12,7 +12,7 @@ namespace Pelsara.Galaga.Gameplay
         /// Where the data files lie under Resources: Config.json holds the plain values, and each other
         /// member has its own file, named after the member (for instance MissionsConfig.json).
         /// </summary>
-        public const string ConfigFolder = "Config/";
+        private const string ConfigFolder = "Config/";
 
         private Config config;
 

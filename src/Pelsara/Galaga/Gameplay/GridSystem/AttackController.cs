@@ -5,22 +5,16 @@ using Pelsara.Galaga.Gameplay.Ship.Enemy;
 namespace Pelsara.Galaga.Gameplay.GridSystem
 {
     /// <summary>
-    /// Sends enemies from a grid to attack the player, paced by the grid's difficulty. The dive itself
-    /// is play; this keeps which ships are attacking.
+    /// Keeps which of a grid's ships are attacking the player. When and how they dive is play, so the
+    /// grid, its difficulty and its stage config go unused here.
     /// </summary>
     public class AttackController
     {
-        private Grid grid;
-        private GridDifficultyConfig difficulty;
-        private GridStageConfig stageConfig;
         private List<EnemyShip> attackingShips = new List<EnemyShip>();
         private bool stopped;
 
         public AttackController(Grid grid, GridDifficultyConfig difficulty, GridStageConfig stageConfig)
         {
-            this.grid = grid;
-            this.difficulty = difficulty;
-            this.stageConfig = stageConfig;
         }
 
         /// <summary>

@@ -105,14 +105,20 @@ namespace Pelsara.Galaga.Gameplay.Player
                 Destroy(playerShip.gameObject);
 
             DispatchPlayerShipFormationChange();
-            if (playerShips.Count == 0 && OnPlayerDestroyedEvent != null)
-                OnPlayerDestroyedEvent();
+            if (playerShips.Count == 0)
+                DispatchPlayerDestroyed();
         }
 
         private void DispatchPlayerShipFormationChange()
         {
             if (OnPlayerShipFormationChangeEvent != null)
                 OnPlayerShipFormationChangeEvent(playerShips);
+        }
+
+        private void DispatchPlayerDestroyed()
+        {
+            if (OnPlayerDestroyedEvent != null)
+                OnPlayerDestroyedEvent();
         }
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace Pelsara.Galaga.Gameplay.Stage
 {
     /// <summary>
-    /// Runs the stages of a run in order and reports how far the run has come.
+    /// Tells listeners when a stage starts, and reports how far the run has come in the current sector.
     /// </summary>
     public class StageFlow : MonoBehaviour
     {
@@ -22,11 +22,9 @@ namespace Pelsara.Galaga.Gameplay.Stage
             get { return gameplayController.Reference.SectorController.CurrentSectorProgress; }
         }
 
-        public Stage StartStage()
+        public void StartStage()
         {
-            Stage stage = new Stage();
-            DispatchStartedStage(stage);
-            return stage;
+            DispatchStartedStage(new Stage());
         }
 
         private void DispatchStartedStage(Stage stage)

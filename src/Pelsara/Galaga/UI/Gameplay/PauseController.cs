@@ -18,12 +18,10 @@ namespace Pelsara.Galaga.UI.Gameplay
 
         private bool isPaused;
 
-        public bool IsPaused { get { return isPaused; } }
-
         /// <summary>
         /// Time stops while paused; only a run in play can be paused.
         /// </summary>
-        public void SetPaused(bool paused)
+        private void OnApplicationPause(bool paused)
         {
             if (paused == isPaused || (paused && !(gameStateMachine.Reference.CurrentState is PlayGameState)))
                 return;
@@ -31,11 +29,6 @@ namespace Pelsara.Galaga.UI.Gameplay
             isPaused = paused;
             Time.timeScale = paused ? 0f : 1f;
             DispatchPauseStatusChanged(paused);
-        }
-
-        private void OnApplicationPause(bool paused)
-        {
-            SetPaused(paused);
         }
 
         private void DispatchPauseStatusChanged(bool isPaused)

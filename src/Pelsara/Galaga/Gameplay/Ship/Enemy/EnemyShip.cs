@@ -28,7 +28,7 @@ namespace Pelsara.Galaga.Gameplay.Ship.Enemy
             Destroy(gameObject);
         }
 
-        protected void DispatchShipDestroyed(Enemy.RemoveCause removeCause)
+        private void DispatchShipDestroyed(Enemy.RemoveCause removeCause)
         {
             if (OnShipDestroyedEvent != null)
                 OnShipDestroyedEvent(this, removeCause);

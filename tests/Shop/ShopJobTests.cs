@@ -20,7 +20,7 @@ namespace Tests.Shop
             TestScene.Click("Shop");
 
             Assert.Equal(new[] { "SHIPS", "COINS" }, TestScene.Texts("CategoryTitle"));
-            Assert.Equal(new[] { "WELCOME PACK", "GALAXIAN", "STARBLADE", "XEVIUS", "PACMAN", "SKYKID", "KATAMARI", "COIN DOUBLER", "PILE OF COINS", "BAG OF COINS", "CHEST OF COINS" },
+            Assert.Equal(new[] { "WELCOME PACK", "SHIP 2", "SHIP 3", "SHIP 4", "SHIP 5", "SHIP 7", "SHIP 8", "COIN DOUBLER", "PILE OF COINS", "BAG OF COINS", "CHEST OF COINS" },
                 TestScene.Texts("Name"));
             Assert.Equal("1.99 USD", TestScene.Texts("Price")[1]);
             Assert.Equal("30", TestScene.Texts("CreditCost")[0]);
@@ -122,7 +122,7 @@ namespace Tests.Shop
 
             GachaScreen.Show(new List<GachaItemType> { GachaItemType.ExtraShip1, GachaItemType.CoinPack1Coins }, () => closed = true);
             Engine.RunFrame();
-            Assert.Equal(new[] { "GALAXIAN" }, TestScene.Texts("GachaItem"));
+            Assert.Equal(new[] { "SHIP 2" }, TestScene.Texts("GachaItem"));
             TestScene.Click("GachaContinue");
             Engine.Run(1f);
             Assert.Equal(new[] { "COINS x1000" }, TestScene.Texts("GachaItem"));

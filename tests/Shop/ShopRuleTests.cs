@@ -71,7 +71,7 @@ namespace Tests.Shop
             TestScene.LoadMain(ShopScene.InstalledHoursAgo(100, ", \"productStatuses\": [ { \"productID\": \"extra_ship_03\", \"status\": \"BoughtWithCredits\" } ]"));
             TestScene.Click("Shop");
 
-            Assert.Equal(new[] { "GALAXIAN", "STARBLADE", "PACMAN", "SKYKID", "KATAMARI" }, TestScene.Texts("Name").Take(5));
+            Assert.Equal(new[] { "SHIP 2", "SHIP 3", "SHIP 5", "SHIP 7", "SHIP 8" }, TestScene.Texts("Name").Take(5));
             var ships = ShopScene.UIManager.GetScreenByName("ShopScreen").GetComponentsInChildren<ShipItemUI>(true);
             Assert.Equal(new[] { "extra_ship_03", "extra_ship_01" }, ships.Take(2).Select(ship => ship.name));
             Assert.Equal(170, ships[0].SortingValue());

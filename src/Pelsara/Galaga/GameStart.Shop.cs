@@ -225,7 +225,7 @@ namespace Pelsara.Galaga
         }
 
         /// <summary>
-        /// The offers on Menu: the welcome pack first, then the coin doubler, PacMan and SkyKid in rotation.
+        /// The offers on Menu: the welcome pack first, then CoinDoublerOffer, PacManOffer and SkyKidOffer in rotation.
         /// </summary>
         private static void BuildSpecialOffers(Transform menu, AudioContext clickSound)
         {

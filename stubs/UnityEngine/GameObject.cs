@@ -84,6 +84,21 @@ namespace UnityEngine
             return found.ToArray();
         }
 
+        /// <summary>
+        /// Calls the method so named on every MonoBehaviour of this object (the play stand-in uses it to deliver
+        /// physics messages such as OnTriggerEnter).
+        /// </summary>
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (var component in components.ToArray())
+            {
+                if (component is MonoBehaviour)
+                {
+                    Messages.Send(component, methodName, value);
+                }
+            }
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));

@@ -17,6 +17,7 @@ using Pelsara.Galaga.Gameplay.Visuals;
 using Pelsara.Galaga.Metagame.Currency;
 using Pelsara.Galaga.Metagame.Maples;
 using Pelsara.Galaga.Metagame.Missions;
+using Pelsara.Galaga.Pooling;
 using Pelsara.Galaga.StateMachine.Game;
 using Pelsara.Galaga.UI;
 using Pelsara.Galaga.UI.Gameplay;
@@ -156,6 +157,7 @@ namespace Pelsara.Galaga
             var model = Create("Model", ship.transform);
             model.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard")) { name = "PlayerShip" };
             var renderers = ship.AddComponent<RenderersController>().SetField("renderers", new List<Renderer> { model.GetComponent<MeshRenderer>() });
+            ship.AddComponent<Collider>();
             var playerShip = ship.AddComponent<PlayerShip>().SetField("playerShipModel", model).SetField("renderersController", renderers);
             return player.AddComponent<PlayerController>().SetField("playerShips", new List<PlayerShip> { playerShip });
         }
@@ -265,7 +267,11 @@ namespace Pelsara.Galaga
                 case "hit":
                     if (player.PlayerShips.Count > 0)
                     {
-                        player.PlayerShips[player.PlayerShips.Count - 1].HitByHazard(null);
+                        // A debris hazard spawns on the last ship, and its trigger meets the ship's collider.
+                        Transform ship = player.PlayerShips[player.PlayerShips.Count - 1].transform;
+                        PoolMember hazard = SimplePool.SpawnType(GameplayPoolType.DebrisHazard, ship.position, Quaternion.identity);
+                        hazard.gameObject.SendMessage("OnTriggerEnter", ship.GetComponent<Collider>());
+                        hazard.Despawn();
                     }
                     Debug.Log("Ships: " + player.PlayerShips.Count);
                     break;

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using Pelsara.Framework.Audio;
+using Pelsara.Framework.Gameplay;
 using Pelsara.Galaga.Audio;
 using Pelsara.Galaga.Cameras;
+using Pelsara.Galaga.Gameplay.Hazards;
 using Pelsara.Galaga.Gameplay.Input;
 using Pelsara.Galaga.Gameplay.Miscellaneous;
 using Pelsara.Galaga.Pooling;
@@ -75,7 +77,14 @@ namespace Pelsara.Galaga
                 new EffectPoolData().SetField("prefab", mapleSpawnEffect).SetField("type", EffectPoolType.MapleSpawnEffect).SetField("preloadAmount", 1)
             };
             pools.AddComponent<EffectPoolController>().SetField("data", effects);
-            pools.AddComponent<GameplayPoolController>().SetField("data", new List<GameplayPoolData>());
+            var debrisHazard = Create("DebrisHazard", prefabs.transform);
+            debrisHazard.AddComponent<Collider>();
+            debrisHazard.AddComponent<Hazard>().SetField("triggerVolume", debrisHazard.AddComponent<TriggerVolume>());
+            var gameplay = new List<GameplayPoolData>
+            {
+                new GameplayPoolData().SetField("prefab", debrisHazard).SetField("type", GameplayPoolType.DebrisHazard)
+            };
+            pools.AddComponent<GameplayPoolController>().SetField("data", gameplay);
             pools.AddComponent<AbilityPoolController>().SetField("data", new List<AbilityPoolData>());
             pools.AddComponent<TwinShipPoolController>().SetField("data", new List<TwinShipPoolData>());
         }

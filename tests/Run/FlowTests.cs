@@ -33,6 +33,11 @@ namespace Tests.Run
             Assert.True(gameOver.gameObject.activeSelf);
             Assert.Equal(1, TestScene.SaveData.Credits.Amount);
 
+            // The back button leaves neither the run nor its end: only GameOver's buttons do.
+            Input.PressKey(KeyCode.Escape);
+            Engine.RunFrame();
+            Assert.True(gameOver.gameObject.activeSelf);
+
             gameOver.GetComponentsInChildren<Button>()[0].onClick.Invoke();
             Engine.RunFrame();
             Assert.IsType<MenuGameState>(RunScene.GameStateMachine.CurrentState);

@@ -33,7 +33,7 @@ namespace Pelsara.Galaga
             var prefabs = Create("Prefabs", ui.transform);
             prefabs.SetActive(false);
 
-            var clickSound = new AudioContext { Clip = CreateClip("ButtonClick", 0.2f), Options = AudioOption.Sound_2D };
+            var clickSound = CreateClickSound();
             BuildMenuScreen(ui.transform, clickSound, uiManager, gameStateMachine);
             BuildUpgradesScreen(ui.transform, prefabs.transform, clickSound, uiManager);
         }
@@ -171,6 +171,12 @@ namespace Pelsara.Galaga
         {
             var text = CreateText(name, parent, "");
             return text.gameObject.AddComponent<TextLocalization>().SetField("key", key);
+        }
+
+        /// <summary>The buttons' click sound: a blank placeholder clip.</summary>
+        private static AudioContext CreateClickSound()
+        {
+            return new AudioContext { Clip = CreateClip("ButtonClick", 0.2f), Options = AudioOption.Sound_2D };
         }
 
         /// <summary>A Button playing the click sound, with a localized label when a key is given.</summary>

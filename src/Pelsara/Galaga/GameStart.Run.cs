@@ -204,7 +204,7 @@ namespace Pelsara.Galaga
             gameOver.SetActive(false);
             gameOver.AddComponent<UIBaseScreen>();
             Create("Title", gameOver.transform).AddComponent<Text>().text = "GAME OVER";
-            Create("Home", gameOver.transform).AddComponent<Button>().onClick.AddListener(() =>
+            CreateButton("Home", gameOver.transform, null, CreateClickSound()).onClick.AddListener(() =>
             {
                 Locator.Instance.GetService<GameStateMachine>().DoTransition<ResetGameTransition>();
             });

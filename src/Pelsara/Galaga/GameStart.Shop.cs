@@ -38,7 +38,7 @@ namespace Pelsara.Galaga
             BuildShopServices(root);
 
             var uiManager = Locator.Instance.GetService<UIManager>();
-            var clickSound = new AudioContext { Clip = CreateClip("ButtonClick", 0.2f), Options = AudioOption.Sound_2D };
+            var clickSound = CreateClickSound();
             BuildShopScreen(uiManager.transform, clickSound);
             BuildWelcomePackShopScreen(uiManager.transform, clickSound);
             BuildGachaScreen(uiManager.transform, clickSound);

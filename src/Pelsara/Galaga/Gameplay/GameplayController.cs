@@ -135,8 +135,8 @@ namespace Pelsara.Galaga.Gameplay
         #region Run
 
         /// <summary>
-        /// The game is told a run starts (the in-game currencies reset) and its screen shows; the intro waits for a touch
-        /// once the game has entered play, on the next frame.
+        /// The game is told a run starts (the in-game currencies reset) and its screen shows, with no screen for the
+        /// back button to return to; the intro waits for a touch once the game has entered play, on the next frame.
         /// </summary>
         private void OnStartGame()
         {
@@ -146,6 +146,7 @@ namespace Pelsara.Galaga.Gameplay
             player.ResetFormation();
             stageEventBusService.Reference.DispatchGameStart();
             uiManager.Reference.ChangeScreenTo(GAME_SCREEN);
+            uiManager.Reference.ClearScreenStack();
             eventRoutine = Routine.Start(StartIntro(), this);
         }
 
@@ -162,7 +163,7 @@ namespace Pelsara.Galaga.Gameplay
         }
 
         /// <summary>
-        /// The last ship is lost: the run dies and ends, and the GameOver screen shows.
+        /// The last ship is lost: the run dies and ends, and the GameOver screen shows; only its buttons leave it.
         /// </summary>
         private void OnPlayerDestroyed()
         {
@@ -170,6 +171,7 @@ namespace Pelsara.Galaga.Gameplay
             gameStateMachine.Reference.DoTransition<DieGameTransition>();
             gameStateMachine.Reference.DoTransition<EndGameTransition>();
             uiManager.Reference.ChangeScreenTo(GAME_OVER_SCREEN);
+            uiManager.Reference.ClearScreenStack();
         }
 
         /// <summary>

@@ -9,28 +9,6 @@ public class GridProgressionBalance : UnityEngine.ScriptableObject
 {
 	public GridProgressionBalanceData[] dataArray;
 	
-	#region Spreadsheet Data
-	[UnityEngine.HideInInspector]
-	[UnityEngine.SerializeField]
-	public string sheetName = string.Empty;
-
-	[UnityEngine.HideInInspector]
-	[UnityEngine.SerializeField]
-	public string worksheetName = string.Empty;
-
-	[ExposeProperty]
-	public string SheetName {
-	  get { return this.sheetName; }
-	  set { this.sheetName = value; }
-	}
-
-	[ExposeProperty]
-	public string WorksheetName {
-	  get { return this.worksheetName; }
-	  set { this.worksheetName = value; }
-	}
-	#endregion
-	
 	/// <summary>
 	/// Makes dataArray non-null, though possibly empty, after load.
 	/// </summary>

@@ -17,13 +17,16 @@ namespace UnityEngine
 
         private static readonly List<Object> pendingDestroys = new List<Object>();
 
+        // Answers that the SDK stand-ins give on the next frame, as their services would, later.
+        private static readonly List<Action> nextFrameCalls = new List<Action>();
+
         // Scaled time not yet taken by FixedUpdate steps.
         private static double fixedTimeLeft;
 
         internal static bool inFrame;
 
         /// <summary>
-        /// One frame: time advances; Start for behaviours that have not started; FixedUpdate for each fixed
+        /// One frame: time advances; the calls asked for on an earlier frame run; Start for behaviours that have not started; FixedUpdate for each fixed
         /// step due; Update; EngineTick of every component; LateUpdate; then the objects destroyed this
         /// frame go, a scene load asked for this frame happens, and the keys pressed for it are released.
         /// Objects created during the frame take part from the next one.
@@ -35,6 +38,12 @@ namespace UnityEngine
             {
                 Time.Advance(FrameTime);
                 Input.BeginFrame();
+                var calls = nextFrameCalls.ToArray();
+                nextFrameCalls.Clear();
+                foreach (var call in calls)
+                {
+                    call();
+                }
                 var components = CollectActiveComponents();
 
                 foreach (var component in components)
@@ -104,6 +113,7 @@ namespace UnityEngine
                 DestroyNow(roots[roots.Count - 1]);
             }
             pendingDestroys.Clear();
+            nextFrameCalls.Clear();
             fixedTimeLeft = 0.0;
             inFrame = false;
             SceneManager.ResetScenes();
@@ -123,6 +133,11 @@ namespace UnityEngine
                 CollectActiveComponents(root, found);
             }
             return found;
+        }
+
+        internal static void CallNextFrame(Action call)
+        {
+            nextFrameCalls.Add(call);
         }
 
         internal static void DestroyAtEndOfFrame(Object obj)

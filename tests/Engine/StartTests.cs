@@ -60,13 +60,16 @@ namespace Tests.EngineParts
         }
 
         [Fact]
-        public void SplashMusicSavedOffIsNotPlayed()
+        public void MusicSavedOffPlaysNeitherSplashNorMenuMusic()
         {
             TestScene.Reset();
             PlayerPrefs.SetInt("MuteMusic", 0);
             LoadSplash();
             UnityEngine.Engine.Run(0.5f);
             Assert.False(EngineScene.Playing("SplashMusic"));
+            UnityEngine.Engine.Run(5f);
+            Assert.Null(Object.FindObjectOfType<SplashScreen>());
+            Assert.False(EngineScene.Playing("MenuMusic"));
         }
 
         [Fact]

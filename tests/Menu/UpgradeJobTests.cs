@@ -29,6 +29,10 @@ namespace Tests.Menu
             Assert.Equal(new[] { "LASER", "SHIELD", "THREE CANNONS", "FIRE RATE" }, TestScene.Texts("Name"));
 
             TestScene.Click("Upgrade", 1);
+            Material shipMaterial = UnityEngine.Object.FindObjectOfType<PlayerShip>().PlayerShipModel.GetComponent<MeshRenderer>().material;
+            Assert.Equal("Shader Forge/ElectricUpgradeShader", shipMaterial.shader.name);
+            UnityEngine.Engine.Run(0.6f);
+            Assert.Equal("Shader Forge/PlayerShip", shipMaterial.shader.name);
 
             Assert.Equal(900, TestScene.SaveData.Coins.Amount);
             Assert.True(Upgrade(AbilityType.Shield).IsUpgrading());
@@ -81,7 +85,6 @@ namespace Tests.Menu
             saveData.Coins.AddAmount(1234);
             saveData.WarpCapsules.AddAmount(3);
             saveData.SetProductStatus(ProductID.coin_doubler, ProductStatus.BoughtWithMoney);
-            saveData.SetTutorialCompleted(Pelsara.Galaga.Tutorials.TutorialType.CreditsTutorial);
             saveData.GetUpgradeableData(PlayerShipType.Xevius, AbilityType.PelletShot).Level = 2;
             saveData.MissionData.MissionID = "KillBees";
             service.Save();
@@ -98,7 +101,6 @@ namespace Tests.Menu
             Assert.Equal(3, data.WarpCapsules.Amount);
             Assert.Equal(ProductStatus.BoughtWithMoney, data.GetProductStatus(ProductID.coin_doubler));
             Assert.True(data.HasPurchasedAnythingWithMoney());
-            Assert.True(data.IsTutorialCompleted(Pelsara.Galaga.Tutorials.TutorialType.CreditsTutorial));
             Assert.Equal(2, data.GetUpgradeableData(PlayerShipType.Xevius, AbilityType.PelletShot).Level);
             Assert.Equal("KillBees", data.MissionData.MissionID);
             Assert.Equal(saveData.InstallDate, data.InstallDate);

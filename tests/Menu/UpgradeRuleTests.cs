@@ -140,7 +140,7 @@ namespace Tests.Menu
             {
                 return language == "English"
                     ? LoadLanguageData(Resources.Load<TextAsset>("Localization/English"))
-                    : new LanguageData(language, new Dictionary<string, string> { { "UpgradeTime", "{0} LEFT" } });
+                    : new LanguageData(new Dictionary<string, string> { { "UpgradeTime", "{0} LEFT" } });
             }
 
             public LanguageData LoadLanguageData(TextAsset asset)

@@ -4,6 +4,7 @@ using Pelsara.Galaga.StateMachine.Game;
 using Pelsara.Galaga.StateMachine.Play;
 using Pelsara.Galaga.UI;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -18,7 +19,7 @@ namespace Tests.Run
             TestScene.LoadMain();
             TestScene.StartRun();
             var gameplay = RunScene.Gameplay;
-            Assert.IsType<StagePlayState>(gameplay.PlayStateMachine.CurrentState);
+            Assert.IsType<StagePlayState>(RunScene.PlayStateMachine.CurrentState);
             Assert.NotEmpty(gameplay.EnemyManager.Enemies);
 
             RunScene.Field("kill all");
@@ -42,6 +43,29 @@ namespace Tests.Run
             Engine.RunFrame();
             Assert.IsType<MenuGameState>(RunScene.GameStateMachine.CurrentState);
             Assert.True(uiManager.GetScreenByName("Menu").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void AShipLostDuringTheIntroDropsItsCallbackAndTheNextRunsIntroStartsTheStage()
+        {
+            TestScene.LoadMain();
+            RunScene.GameStateMachine.DoTransition<StartGameTransition>();
+            Engine.RunFrame();
+            Engine.RunFrame();
+            RunScene.Field("hit");
+            Assert.IsType<GameOverGameState>(RunScene.GameStateMachine.CurrentState);
+
+            string printed = TestScene.Printed(() =>
+            {
+                PointerInput.Down(Vector2.zero);
+                Engine.RunFrame();
+                PointerInput.Up(Vector2.zero);
+                RunScene.GameStateMachine.DoTransition<ResetGameTransition>();
+                TestScene.StartRun();
+            });
+            Assert.DoesNotContain("Error", printed);
+            Assert.IsType<StagePlayState>(RunScene.PlayStateMachine.CurrentState);
+            Assert.Single(printed.Split('\n'), line => line.Contains("stage 1 of 3"));
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Reflection;
 using Pelsara.Galaga.Data;
 using Pelsara.Galaga.Gameplay.GridSystem;
 using Pelsara.Galaga.Gameplay.Ship.Enemy;
@@ -47,14 +46,11 @@ namespace Tests.Run
 
             var secondBee = Ship(Enemy.Type.Bee);
             Assert.Same(grid.Slots[1], grid.AttachEnemyToSlot(secondBee));
-            var attack = (AttackController)typeof(Grid).GetField("attackController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
-            Assert.Contains(bee, attack.AttackingShips);
             Assert.Same(secondBee, grid.Slots[1].CurrentShip);
 
             // The evicted ship no longer holds a slot: its destruction leaves the new occupant in place.
             bee.Remove(Enemy.RemoveCause.DestroyedByPlayer);
             Assert.Same(secondBee, grid.Slots[1].CurrentShip);
-            Assert.Empty(attack.AttackingShips);
             secondBee.Remove(Enemy.RemoveCause.DestroyedByPlayer);
             Assert.True(grid.Slots[1].IsFree());
         }

@@ -4,7 +4,6 @@ using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Galaga.Gameplay.Sector;
 using Pelsara.Galaga.Gameplay.Ship.Enemy;
 using Pelsara.Galaga.Metagame.Maples;
-using Pelsara.Galaga.Tutorials;
 using UnityEngine;
 using Xunit;
 
@@ -26,9 +25,7 @@ namespace Tests.Run
         /// <summary>A run through a sector of two stages: a maple may come only at the second.</summary>
         private static void StartTwoStageRun(bool creditsUnlocked)
         {
-            TestScene.LoadMain();
-            if (creditsUnlocked)
-                TestScene.SaveData.SetTutorialCompleted(TutorialType.CreditsTutorial);
+            TestScene.LoadMain(creditsUnlocked ? "{ \"completedTutorials\": [\"CreditsTutorial\"] }" : null);
             RunScene.Gameplay.SectorController.SetField("sectorData", new List<SectorData>
             {
                 new SectorData { GameplayEvents = new List<GameplayEvent> { GameplayEvent.Stage, GameplayEvent.Stage } }

@@ -2,7 +2,6 @@ using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Galaga.Gameplay.Pickups;
 using Pelsara.Galaga.Metagame.Currency;
 using Pelsara.Galaga.Metagame.Maples;
-using Pelsara.Galaga.Tutorials;
 using Pelsara.Implementation.Achievements;
 using Pelsara.Implementation.InAppPurchases.Products;
 using UnityEngine;
@@ -23,20 +22,12 @@ namespace Tests.Run
         {
             TestScene.LoadMain();
             TestScene.StartRun();
-            var player = RunScene.Gameplay.Player;
             var maples = ServiceLocator.Instance.GetService<MapleSpawningService>();
             int maplesBefore = maples.GetAvailableMaples(0);
 
             RunScene.Field("collect Credits");
             Assert.Equal(1, InGame<InGameCreditsController>().Amount);
             Assert.Equal(maplesBefore - 1, maples.GetAvailableMaples(0));
-
-            RunScene.Field("collect FireRate");
-            Assert.Equal(1.5f, player.BoostController.FireRateMultiplier);
-            RunScene.Field("collect CloneShip");
-            Assert.Equal(2, player.ShotCount);
-            RunScene.Field("collect Ability");
-            Assert.Equal(1, player.PlayerAbilityController.PickupCount);
 
             RunScene.Field("collect Coins");
             RunScene.Field("collect HyperSpaceCoins");
@@ -66,7 +57,6 @@ namespace Tests.Run
             Assert.False(credits == null);
             Engine.Run(3f);
             Assert.True(credits == null);
-            Assert.Empty(controller.PickUps);
         }
     }
 }

@@ -3,6 +3,7 @@ using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Galaga;
 using Pelsara.Galaga.Gameplay;
 using Pelsara.Galaga.StateMachine.Game;
+using Pelsara.Galaga.StateMachine.Play;
 using UnityEngine;
 
 namespace Tests.Run
@@ -12,6 +13,7 @@ namespace Tests.Run
     {
         public static GameplayController Gameplay { get { return ServiceLocator.Instance.GetService<GameplayController>(); } }
         public static GameStateMachine GameStateMachine { get { return ServiceLocator.Instance.GetService<GameStateMachine>(); } }
+        public static PlayStateMachine PlayStateMachine { get { return ServiceLocator.Instance.GetService<PlayStateMachine>(); } }
 
         public static void Field(string command)
         {

@@ -25,7 +25,7 @@ namespace Tests.Run
                 Sector(GameplayEvent.Stage)
             });
             TestScene.StartRun();
-            var play = RunScene.Gameplay.PlayStateMachine;
+            var play = RunScene.PlayStateMachine;
             Assert.Equal(2, sectors.StageCount);
             Assert.Equal(0, sectors.StageIndex);
 

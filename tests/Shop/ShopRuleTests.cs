@@ -37,7 +37,27 @@ namespace Tests.Shop
 
             var restored = new List<string>();
             ShopScene.InApp.RestorePurchases(restored.Add);
+            Engine.RunFrame();
             Assert.Empty(restored);
+        }
+
+        [Fact]
+        public void ARestoreHandsOnWhatTheStoreAnswersLater()
+        {
+            TestScene.LoadMain();
+            var restored = new List<string>();
+            IAP.androidPurchasedItems.Add(new GooglePurchase { productId = "coin_doubler", purchaseState = GooglePurchase.GooglePurchaseState.Purchased });
+            try
+            {
+                ShopScene.InApp.RestorePurchases(restored.Add);
+                Assert.Empty(restored);
+                Engine.RunFrame();
+                Assert.Equal(new[] { "coin_doubler" }, restored);
+            }
+            finally
+            {
+                IAP.androidPurchasedItems.Clear();
+            }
         }
 
         [Fact]
@@ -131,8 +151,8 @@ namespace Tests.Shop
             analytic.RecordUIFlagEvent("upgradeScreenVideoProposed");
 
             string[] events = ShopScene.UploadedEvents();
-            Assert.Contains("{\"eventName\":\"uiInteraction\",\"eventParams\":{\"UIName\":\"shopPurchaseIap\",\"UIType\":\"Button\",\"UIAction\":\"Clicked\",\"productID\":\"coin_doubler\"}}", events);
-            Assert.Contains("{\"eventName\":\"uiInteraction\",\"eventParams\":{\"UIName\":\"upgradeScreenVideoProposed\",\"UIType\":\"Flag\",\"UIAction\":\"Shown\"}}", events);
+            Assert.Contains("{\"eventName\":\"uiInteraction\",\"eventParams\":{\"UIName\":\"shopPurchaseIap\",\"UIType\":\"button\",\"UIAction\":\"click\",\"productID\":\"coin_doubler\"}}", events);
+            Assert.Contains("{\"eventName\":\"uiInteraction\",\"eventParams\":{\"UIName\":\"upgradeScreenVideoProposed\",\"UIType\":\"button\",\"UIAction\":\"flag\"}}", events);
         }
     }
 }

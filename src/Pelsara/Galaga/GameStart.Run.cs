@@ -155,7 +155,7 @@ namespace Pelsara.Galaga
             player.transform.localPosition = new Vector3(0f, -40f, 0f);
             var ship = Create("PlayerShip", player.transform);
             var model = Create("Model", ship.transform);
-            model.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard")) { name = "PlayerShip" };
+            model.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Shader Forge/PlayerShip")) { name = "PlayerShip" };
             var renderers = ship.AddComponent<RenderersController>().SetField("renderers", new List<Renderer> { model.GetComponent<MeshRenderer>() });
             ship.AddComponent<Collider>();
             var playerShip = ship.AddComponent<PlayerShip>().SetField("playerShipModel", model).SetField("renderersController", renderers);

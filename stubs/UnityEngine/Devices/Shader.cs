@@ -1,15 +1,20 @@
-// Part of the Unity stand-in: Shader, known by name; Find knows only the game's own shaders.
+// Part of the Unity stand-in: Shader, known by name; Find knows only the shaders the game and its start ask for.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public sealed class Shader : Object
     {
-        // The shaders the game's code names, which its build ships (as placeholders here).
+        // The shaders the game's code and its start ask for, which its build ships (as placeholders here).
         private static readonly string[] builtShaderNames =
         {
             "Shader Forge/PlayerShip",
             "Shader Forge/ElectricUpgradeShader",
+            "Standard",
+            "Hidden/CRT",
+            "Hidden/Bloom",
+            "Unlit/Texture",
+            "Unlit/Transparent",
         };
 
         private static readonly Dictionary<string, Shader> loaded = new Dictionary<string, Shader>();

@@ -3,25 +3,17 @@ using UnityEngine;
 namespace Pelsara.Framework.Attributes
 {
     /// <summary>
-    /// Shows a message box above the field in the inspector.
+    /// Shows a message box above the field in the inspector; only the editor, absent here, would read it.
     /// </summary>
     public class HelpBoxAttribute : PropertyAttribute
     {
         public enum MessageIconType
         {
-            None,
-            Info,
-            Warning,
-            Error
+            Info
         }
-
-        private string message;
-        private MessageIconType type;
 
         public HelpBoxAttribute(string message, MessageIconType type)
         {
-            this.message = message;
-            this.type = type;
         }
     }
 }

@@ -9,13 +9,10 @@ namespace Pelsara.Framework.Localization
     {
         private readonly Dictionary<string, string> strings;
 
-        public LanguageData(string language, Dictionary<string, string> strings)
+        public LanguageData(Dictionary<string, string> strings)
         {
-            Language = language;
             this.strings = strings;
         }
-
-        public string Language { get; private set; }
 
         /// <summary>
         /// The string for the key, or null when this language has none.

@@ -19,7 +19,7 @@ namespace Pelsara.Framework.Localization
             if (asset == null)
             {
                 Debug.LogWarning("Localization: no strings for " + language);
-                return new LanguageData(language, new Dictionary<string, string>());
+                return new LanguageData(new Dictionary<string, string>());
             }
             return LoadLanguageData(asset);
         }
@@ -34,7 +34,7 @@ namespace Pelsara.Framework.Localization
                     strings[property.Name] = property.Value.GetString();
                 }
             }
-            return new LanguageData(asset.name, strings);
+            return new LanguageData(strings);
         }
     }
 }

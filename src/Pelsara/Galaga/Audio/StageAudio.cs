@@ -1,11 +1,12 @@
 using Pelsara.Framework.Audio;
 using Pelsara.Framework.Core.ServiceLocator;
+using Pelsara.Framework.Utilities;
 using UnityEngine;
 
 namespace Pelsara.Galaga.Audio
 {
     /// <summary>
-    /// Plays the menu music.
+    /// Plays the menu music when the music setting is on, as the splash screen does.
     /// </summary>
     public class StageAudio : MonoBehaviour
     {
@@ -16,7 +17,8 @@ namespace Pelsara.Galaga.Audio
 
         public void PlayMenuMusic()
         {
-            audioService.Reference.PlaySound(menuMusic);
+            if (PlayerPrefsUtility.GetBool("MuteMusic", true))
+                audioService.Reference.PlaySound(menuMusic);
         }
     }
 }

@@ -95,11 +95,6 @@ namespace Pelsara.Galaga.Gameplay
         public PlayerController Player { get { return player; } }
 
         /// <summary>
-        /// The play state machine of the current run, made anew at each start.
-        /// </summary>
-        public PlayStateMachine PlayStateMachine { get { return playStateMachine; } }
-
-        /// <summary>
         /// Zero-based sector the current run started in.
         /// </summary>
         public int StartingSector { get { return startingSector; } }
@@ -137,6 +132,7 @@ namespace Pelsara.Galaga.Gameplay
         /// <summary>
         /// The game is told a run starts (the in-game currencies reset) and its screen shows, with no screen for the
         /// back button to return to; the intro waits for a touch once the game has entered play, on the next frame.
+        /// The intro is the run's first event, so a run that ends or is reset before the touch drops it.
         /// </summary>
         private void OnStartGame()
         {
@@ -153,7 +149,8 @@ namespace Pelsara.Galaga.Gameplay
         private IEnumerator StartIntro()
         {
             yield return null;
-            stageIntro.SetStageIntroCallback(OnIntroComplete);
+            eventCompleted = OnIntroComplete;
+            stageIntro.SetStageIntroCallback(CompleteEvent);
         }
 
         private void OnIntroComplete()

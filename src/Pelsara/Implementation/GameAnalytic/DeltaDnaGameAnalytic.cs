@@ -17,7 +17,7 @@ namespace Pelsara.Implementation.GameAnalytic
         /// </summary>
         public void RecordUIButtonEvent(string uiName, string parameterName = null, string parameterValue = null)
         {
-            RecordUIInteraction(uiName, "Button", "Clicked", parameterName, parameterValue);
+            RecordUIInteraction(uiName, GameAnalyticTags.UI_TYPE_BUTTON, GameAnalyticTags.UI_ACTION_CLICK, parameterName, parameterValue);
         }
 
         /// <summary>
@@ -25,15 +25,15 @@ namespace Pelsara.Implementation.GameAnalytic
         /// </summary>
         public void RecordUIFlagEvent(string uiName, string parameterName = null, string parameterValue = null)
         {
-            RecordUIInteraction(uiName, "Flag", "Shown", parameterName, parameterValue);
+            RecordUIInteraction(uiName, GameAnalyticTags.UI_TYPE_BUTTON, GameAnalyticTags.UI_ACTION_TYPE_FLAG, parameterName, parameterValue);
         }
 
         private void RecordUIInteraction(string uiName, string uiType, string uiAction, string parameterName, string parameterValue)
         {
-            var gameEvent = new GameEvent("uiInteraction");
-            gameEvent.AddParam("UIName", uiName);
-            gameEvent.AddParam("UIType", uiType);
-            gameEvent.AddParam("UIAction", uiAction);
+            var gameEvent = new GameEvent(GameAnalyticTags.EVENT_UI_INTERACTION);
+            gameEvent.AddParam(GameAnalyticTags.PARAMETER_UI_NAME, uiName);
+            gameEvent.AddParam(GameAnalyticTags.PARAMETER_UI_TYPE, uiType);
+            gameEvent.AddParam(GameAnalyticTags.PARAMETER_UI_ACTION, uiAction);
             if (!string.IsNullOrEmpty(parameterName))
             {
                 gameEvent.AddParam(parameterName, parameterValue);

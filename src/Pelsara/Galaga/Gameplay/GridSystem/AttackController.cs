@@ -18,11 +18,6 @@ namespace Pelsara.Galaga.Gameplay.GridSystem
         }
 
         /// <summary>
-        /// The ships out of their slots, attacking, until they are destroyed or Stop runs.
-        /// </summary>
-        public List<EnemyShip> AttackingShips { get { return attackingShips; } }
-
-        /// <summary>
         /// The ship leaves its slot to attack; the grid frees the slot. Nothing is sent after Stop.
         /// </summary>
         public void MakeEnemyAttack(EnemyShip ship)

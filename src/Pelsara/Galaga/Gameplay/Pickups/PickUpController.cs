@@ -19,7 +19,6 @@ namespace Pelsara.Galaga.Gameplay.Pickups
 
         private List<PickUp> pickUps = new List<PickUp>();
 
-        public List<PickUp> PickUps { get { return pickUps; } }
 
         /// <summary>
         /// A pickup of the type at the position; null when the type has no prefab.

@@ -10,20 +10,6 @@ namespace Pelsara.Galaga.Gameplay.Player
     {
         private List<FireRateBoost> fireRateBoosts = new List<FireRateBoost>();
 
-        /// <summary>
-        /// The product of the fire rate boosts picked up: two boosts of 1.5 give 2.25.
-        /// </summary>
-        public float FireRateMultiplier
-        {
-            get
-            {
-                float multiplier = 1f;
-                foreach (FireRateBoost boost in fireRateBoosts)
-                    multiplier *= boost.FireRateMultiplier;
-                return multiplier;
-            }
-        }
-
         public void Add(FireRateBoost boost)
         {
             fireRateBoosts.Add(boost);

@@ -7,11 +7,6 @@ namespace Pelsara.Galaga.Gameplay.Player
     {
         private int pickupCount;
 
-        /// <summary>
-        /// Ability pickups collected in the run, which charge the ship's ability slots.
-        /// </summary>
-        public int PickupCount { get { return pickupCount; } }
-
         public void AddPickup()
         {
             pickupCount++;

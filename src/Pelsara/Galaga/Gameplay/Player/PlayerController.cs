@@ -42,11 +42,6 @@ namespace Pelsara.Galaga.Gameplay.Player
         public BoostController BoostController { get { return boostController; } }
         public PlayerAbilityController PlayerAbilityController { get { return playerAbilityController; } }
 
-        /// <summary>
-        /// Shots fired at once by each ship.
-        /// </summary>
-        public int ShotCount { get { return shotCount; } }
-
         private void Awake()
         {
             mainShip = playerShips[0];

@@ -132,14 +132,6 @@ namespace Pelsara.Galaga.Gameplay.PlayerData
             return completedTutorials.Contains(type);
         }
 
-        public void SetTutorialCompleted(TutorialType type)
-        {
-            if (!completedTutorials.Contains(type))
-            {
-                completedTutorials.Add(type);
-            }
-        }
-
         /// <summary>
         /// The saved upgrade state of the ship's ability, added (nothing bought) the first time it is asked for.
         /// </summary>

@@ -6,23 +6,16 @@ using UnityEngine;
 namespace Pelsara.Galaga.Gameplay.Stage
 {
     /// <summary>
-    /// Spawns the enemies of one wave event, named by its key in the wave event balance.
+    /// Spawns the enemies of one wave event, named by its key in the wave event balance. The caller
+    /// places each enemy, so neither the key nor autoStart is kept.
     /// </summary>
     [Serializable]
     public class EnemySpawner
     {
-        [SerializeField]
-        private string waveEventKey;
-
-        [SerializeField]
-        private bool autoStart;
-
         private ServiceReference<GameplayController> gameplayController;
 
         public EnemySpawner(string waveEventKey, bool autoStart)
         {
-            this.waveEventKey = waveEventKey;
-            this.autoStart = autoStart;
         }
 
         /// <summary>

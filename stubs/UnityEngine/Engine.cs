@@ -26,9 +26,10 @@ namespace UnityEngine
         internal static bool inFrame;
 
         /// <summary>
-        /// One frame: time advances; the calls asked for on an earlier frame run; Start for behaviours that have not started; FixedUpdate for each fixed
-        /// step due; Update; EngineTick of every component; LateUpdate; then the objects destroyed this
-        /// frame go, a scene load asked for this frame happens, and the keys pressed for it are released.
+        /// One frame: time advances; the calls asked for on an earlier frame run; Start for behaviours that
+        /// have not started; FixedUpdate for each fixed step due; Update; EngineTick of every component;
+        /// LateUpdate; then the objects destroyed this frame go, a scene load asked for this frame happens,
+        /// and the keys pressed for it are released.
         /// Objects created during the frame take part from the next one.
         /// </summary>
         public static void RunFrame()

@@ -100,7 +100,7 @@ public class UpgradesButtonPanel : MonoBehaviour
 
     void OnClickExtraCoins()
     {
-        if (supersonicService.Reference.CanDisplayRewardedVideo(RewardedVideoAdPlacement.ContinueRewardedVideo) == false)
+        if (supersonicService.Reference.CanDisplayRewardedVideo(RewardedVideoAdPlacement.UpgradeRewardedVideo) == false)
         {
             supersonicService.Reference.ShowUnavailableWarning();
             return;

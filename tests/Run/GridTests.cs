@@ -1,3 +1,4 @@
+using System.Globalization;
 using Pelsara.Galaga.Data;
 using Pelsara.Galaga.Gameplay.GridSystem;
 using Pelsara.Galaga.Gameplay.Ship.Enemy;
@@ -53,6 +54,39 @@ namespace Tests.Run
             Assert.Same(secondBee, grid.Slots[1].CurrentShip);
             secondBee.Remove(Enemy.RemoveCause.DestroyedByPlayer);
             Assert.True(grid.Slots[1].IsFree());
+        }
+
+        [Fact]
+        public void AFullGridWithNoShipOfTheNewTypeSendsAnotherShipToMakeRoom()
+        {
+            Engine.Reset();
+            var grid = BuildGrid();
+            for (int i = 0; i < grid.Slots.Length; i++)
+            {
+                grid.AttachEnemyToSlot(Ship(Enemy.Type.Butterfly));
+            }
+
+            var bee = Ship(Enemy.Type.Bee);
+            GridSlot slot = grid.AttachEnemyToSlot(bee);
+            Assert.Same(bee, slot.CurrentShip);
+        }
+
+        [Fact]
+        public void ShooterIntervalsReadThePeriodAsTheDecimalPointInAnyCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var config = new GridDifficultyConfig();
+                config.SetIntervalBetweenShooter("0.5,1.5");
+                float interval = config.GetIntervalBetweenShooters();
+                Assert.InRange(interval, 0.5f, 1.5f);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -68,6 +68,19 @@ namespace Tests.Run
         }
 
         [Fact]
+        public void AMissionReplacedByALaterLoadStopsCounting()
+        {
+            TestScene.LoadMain();
+            var replaced = Reload("KillBees", 0, DateTime.Now.AddHours(5)).GetCurrentMission();
+            var mission = Reload("KillBees", 0, DateTime.Now.AddHours(5)).GetCurrentMission();
+            TestScene.StartRun();
+
+            RunScene.Field("kill Bee");
+            Assert.NotEqual(0, mission.GetProgressAmount());
+            Assert.Equal(0, replaced.GetProgressAmount());
+        }
+
+        [Fact]
         public void AnExpiredUnfinishedMissionIsReplacedButAFinishedOneIsKept()
         {
             TestScene.LoadMain();

@@ -73,14 +73,15 @@ namespace Tests.Shop
             TestScene.LoadMain();
             TestScene.Click("Shop");
             TestScene.Click("Menu");
-            ShopScene.PlayUntilGameOver();
+            ShopScene.PlayUntilGameOver("collect HyperSpaceCoins");
             TestScene.Click("Home");
 
             string[] events = ShopScene.UploadedEvents();
             Assert.Contains("\"eventName\":\"newPlayer\"", events[0]);
             Assert.Contains(events, line => line.Contains("\"UIName\":\"shopHome\""));
             Assert.Contains(events, line => line.Contains("\"eventName\":\"missionStarted\""));
-            Assert.Contains(events, line => line.Contains("\"eventName\":\"missionCompleted\"") && line.Contains("\"purchaseShipShown\":\"True\""));
+            Assert.Contains(events, line => line.Contains("\"eventName\":\"missionCompleted\"") && line.Contains("\"purchaseShipShown\":\"True\"")
+                && line.Contains("\"nbFireratePickup\":0") && line.Contains("\"coinsHyperspace\":1"));
         }
 
         [Fact]

@@ -51,13 +51,26 @@ namespace Tests.Shop
             {
                 ShopScene.InApp.RestorePurchases(restored.Add);
                 Assert.Empty(restored);
+                Assert.True(ShopScene.IsShown("OverlayPopupScreen"));
                 Engine.RunFrame();
                 Assert.Equal(new[] { "coin_doubler" }, restored);
+                Assert.False(ShopScene.IsShown("OverlayPopupScreen"));
             }
             finally
             {
                 IAP.androidPurchasedItems.Clear();
             }
+        }
+
+        [Fact]
+        public void AStorePurchaseIsReportedOnceForAttributionWithItsPriceAndOrder()
+        {
+            TestScene.LoadMain();
+            var analytics = ServiceLocator.Instance.GetService<GalagaDeltaDnaGameAnalytic>();
+
+            string printed = TestScene.Printed(() => analytics.RecordTransaction(ProductID.coin_doubler, "{}", "signature", "order1"));
+
+            Assert.Equal("AppFlyer: purchase coin_doubler 3.99 USD order1", printed.Trim());
         }
 
         [Fact]

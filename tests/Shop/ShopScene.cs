@@ -26,10 +26,14 @@ namespace Tests.Shop
             return UIManager.GetScreenByName(screenName).gameObject.activeInHierarchy;
         }
 
-        /// <summary>Play, a touch past the stage intro, then hits until the last ship is lost and GameOver shows.</summary>
-        public static void PlayUntilGameOver()
+        /// <summary>Play, a touch past the stage intro, the field commands given, then hits until the last ship is lost and GameOver shows.</summary>
+        public static void PlayUntilGameOver(params string[] fieldCommands)
         {
             TestScene.StartRun();
+            foreach (string command in fieldCommands)
+            {
+                GameStart.RunFieldCommand(command.Split(' '));
+            }
             for (int i = 0; i < 10 && !IsShown("GameOver"); i++)
             {
                 GameStart.RunFieldCommand(new[] { "hit" });

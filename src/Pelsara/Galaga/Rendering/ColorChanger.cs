@@ -25,14 +25,15 @@ namespace Pelsara.Galaga.Rendering
         }
 
         /// <summary>
-        /// The block is never cleared between configs, so colours set for an earlier config are
-        /// also applied to later renderers.
+        /// Each config starts from its own renderer's block, so colours set for an earlier config
+        /// are not applied to later renderers.
         /// </summary>
         private void ChangeColorImmediately()
         {
             for (int i = 0; i < configList.Count; i++)
             {
                 var config = configList[i];
+                config.TargetRenderer.GetPropertyBlock(propertyBlock);
 
                 for (int j = 0; j < config.PropertyIds.Length; j++)
                 {

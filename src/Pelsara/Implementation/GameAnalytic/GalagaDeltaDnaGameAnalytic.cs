@@ -174,6 +174,7 @@ namespace Pelsara.Implementation.GameAnalytic {
             // Per-run state is reset before anything is recorded, so counts from the previous run
             // never leak in.
             usedExtraOption = null;
+            displayedExtraOption = null;
             // The same GUID is sent again by OnGameplayEnd, which pairs missionStarted with
             // missionCompleted for one run.
             currentRunGuid = Guid.NewGuid();
@@ -259,7 +260,7 @@ namespace Pelsara.Implementation.GameAnalytic {
             gameEvent.AddParam( "productsReceived", productsReceived );
             
             // This stays empty when the product cannot be found. In that case the AppsFlyer
-            // purchase calls are skipped too.
+            // purchase call is skipped too.
             var realCurrency = new Dictionary<string, object>();
             var product      = inAppService.Reference.GetProduct( productId );
 
@@ -289,9 +290,6 @@ namespace Pelsara.Implementation.GameAnalytic {
             gameEvent.AddParam( "transactionReceipt", receipt );
             gameEvent.AddParam( "transactionServer", "GOOGLE" );
             gameEvent.AddParam( "transactionReceiptSignature", signature );
-            
-            if( product != null )
-                appsflyerService.Reference.RecordPurchase(productId.ToString(), signature, product.CurrencyAmount.ToString(), product.currencyCode);
             
             RecordEvent( gameEvent );
 
@@ -341,7 +339,7 @@ namespace Pelsara.Implementation.GameAnalytic {
             gameEvent.AddParam( "shipID", currentShipType );
             gameEvent.AddParam( "userScore", scoreService.Reference.Score );
        
-            gameEvent.AddParam( "nbFireratePickup", achievementService.Reference.CurrentRunAchievementData.AmountOfCollectedPickUpsOfType( PickUpType.HyperSpaceCoins, PickUpType.FireRate ));
+            gameEvent.AddParam( "nbFireratePickup", achievementService.Reference.CurrentRunAchievementData.AmountOfCollectedPickUpsOfType( PickUpType.FireRate ));
             gameEvent.AddParam( "coinsHyperspace", achievementService.Reference.CurrentRunAchievementData.AmountOfCollectedPickUpsOfType( PickUpType.HyperSpaceCoins));
             gameEvent.AddParam( "coinsEnemies", achievementService.Reference.CurrentRunAchievementData.AmountOfCollectedPickUpsOfType( PickUpType.Coins));
             gameEvent.AddParam( "nbTimesPaused", pauseCountInRun);

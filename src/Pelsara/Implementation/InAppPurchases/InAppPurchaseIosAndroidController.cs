@@ -195,6 +195,7 @@ namespace Pelsara.Implementation.InAppPurchases
             }
 
             restorePurchasesCallback = null;
+            OverlayPopupScreen.Hide();
         }
 
         ServiceReference<GalagaDeltaDnaGameAnalytic> gameAnalyticsService = new ServiceReference<GalagaDeltaDnaGameAnalytic>();
@@ -211,6 +212,7 @@ namespace Pelsara.Implementation.InAppPurchases
             if (targetProduct == Products.ProductID.Free)
             {
                 OnPrePurchaseResult(true, ProductsID[(int)targetProduct]);
+                return;
             }
 
             bool consumable = (productConfigs[targetProduct].consumableType == Products.ConsumableType.Consumable);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Pelsara.Framework.Routines;
 using Pelsara.Galaga.Data;
 using Pelsara.Galaga.Gameplay.Ship.Enemy;
@@ -51,7 +52,8 @@ namespace Pelsara.Galaga.Gameplay.GridSystem
         /// <summary>
         /// Tries a free slot of the ship's own type first. If none is free, it retries accepting
         /// any free slot, counting the type down to 0, and only then evicts a ship of the same
-        /// type. Example: type 2 checks for an exact match, then any free slot, then evicts.
+        /// type, or any ship when none shares it. Example: type 2 checks for an exact match, then
+        /// any free slot, then evicts.
         /// </summary>
         private GridSlot GetSlot(EnemyShip targetEnemyShip, int targetGridTypeInt, bool acceptDifferent)
         {
@@ -111,6 +113,9 @@ namespace Pelsara.Galaga.Gameplay.GridSystem
         private GridSlot MakeRoomForEnemy(Enemy.Type type)
         {
             GridSlot existingSlot = GetSlotUsedByType(type);
+            // With no ship of the same type in the grid, the first attached ship makes room.
+            if (existingSlot == null)
+                existingSlot = enemiesUsingGrid.Values.First();
             if (existingSlot.IsFree() == false)
             {
                 attackController.MakeEnemyAttack(existingSlot.CurrentShip);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Pelsara.Framework.Audio;
 using Pelsara.Framework.Core.ServiceLocator;
 using Pelsara.Framework.Gameplay;
@@ -238,8 +239,8 @@ namespace Pelsara.Galaga.Gameplay.GridSystem
                 maxIntervalBetween = 2f;
                 return;
             }
-            minIntervalBetween = float.Parse(split[0]);
-            maxIntervalBetween = float.Parse(split[1]);
+            minIntervalBetween = float.Parse(split[0], CultureInfo.InvariantCulture);
+            maxIntervalBetween = float.Parse(split[1], CultureInfo.InvariantCulture);
         }
 
         public float GetIntervalBetweenShooters()

@@ -85,6 +85,8 @@ namespace Pelsara.Galaga.Gameplay.Miscellaneous
 
         private void OnDestroy()
         {
+            if (hideBossRoutine != null)
+                hideBossRoutine.Stop();
             gameplayService.Reference.SectorController.OnStartNextGameplayEvent -= OnStartNextGameplayEvent;
             gameStateMachine.Reference.GetTransition<ResetGameTransition>().OnStartTransitionEvent -= OnResetGame;
         }

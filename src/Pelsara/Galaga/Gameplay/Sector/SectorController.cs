@@ -218,7 +218,7 @@ namespace Pelsara.Galaga.Gameplay.Sector
             // None.
             var newEventIndex = eventIndexInSector + steps;
             List<GameplayEvent> currentSectorGameplayEvents = sectorData[sector].GameplayEvents;
-            if(newEventIndex > 0 && newEventIndex < currentSectorGameplayEvents.Count)
+            if(newEventIndex >= 0 && newEventIndex < currentSectorGameplayEvents.Count)
                 return currentSectorGameplayEvents[newEventIndex];
 
             return GameplayEvent.None;

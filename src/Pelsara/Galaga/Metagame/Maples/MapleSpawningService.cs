@@ -110,6 +110,7 @@ namespace Pelsara.Galaga.Metagame.Maples
 
       private void OnPlayerDataLoaded()
       {
+         playerSaveData = null;
          Initialize();
       }
 
@@ -134,6 +135,8 @@ namespace Pelsara.Galaga.Metagame.Maples
          mapleSectorData = playerSaveDataService.Reference.PlayerSaveData.MapleSectorData;
          if (GetTimeUntilReset().TotalSeconds <= 0)
             ResetSpawnData();
+         else
+            StartResetSpawnDataRoutine();
       }
 
       /// <summary>

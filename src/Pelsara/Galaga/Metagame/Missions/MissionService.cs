@@ -62,6 +62,9 @@ namespace Pelsara.Galaga.Metagame.Missions
             }
             else
             {
+                // A mission built before this load stops counting first.
+                if (mission != null)
+                    mission.CleanUp();
                 mission = missionFactory.GetMission(currentMissionID);
 
                 //Just in case

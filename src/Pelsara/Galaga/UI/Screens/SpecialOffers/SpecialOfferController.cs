@@ -47,7 +47,7 @@ namespace Pelsara.Galaga.UI.Screens.SpecialOffers
                 return;
             }
             
-            for (; i <= length; i++)
+            for (; i < length; i++)
             {
                 // The index advances before checking. With 3 offers and index 1, the loop tries 2,
                 // then 0, then 1.

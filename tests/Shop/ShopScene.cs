@@ -32,7 +32,7 @@ namespace Tests.Shop
             TestScene.StartRun();
             foreach (string command in fieldCommands)
             {
-                GameStart.RunFieldCommand(command.Split(' '));
+                Tests.Run.RunScene.Field(command);
             }
             for (int i = 0; i < 10 && !IsShown("GameOver"); i++)
             {

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class CommandTester : MonoBehaviour
 {
-    private bool autoMovenNext = false;
+    private bool autoMoveNext = false;
     private ICommandService commandService;
 
     private void Start()
@@ -45,16 +45,16 @@ public class CommandTester : MonoBehaviour
         {
             // Space toggles whether a step moves on automatically; the flag is passed on each
             // Execute and Revert call.
-            autoMovenNext = !autoMovenNext;
+            autoMoveNext = !autoMoveNext;
         }
         if (Input.GetKeyDown(KeyCode.RightArrow))
         {
             // One key press per step, with the callback logging when that step has finished.
-            commandService.Execute(autoMovenNext, ExecuteCallback);
+            commandService.Execute(autoMoveNext, ExecuteCallback);
         }
         if (Input.GetKeyDown(KeyCode.LeftArrow))
         {
-            commandService.Revert(autoMovenNext, RevertCallback);
+            commandService.Revert(autoMoveNext, RevertCallback);
         }
     }
 

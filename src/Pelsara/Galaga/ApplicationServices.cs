@@ -10,13 +10,13 @@ namespace Pelsara.Galaga
     public class ApplicationServices : MonoBehaviour
     {
         public event BoolDelegate OnApplicationPauseEvent;
-        public event VoideDelegate OnApplicationQuitEvent;
-        public event VoideDelegate OnApplicationAwakeEvent;
-        public event VoideDelegate OnFixedUpdateEvent;
-        public event VoideDelegate OnUpdateEvent;
+        public event VoidDelegate OnApplicationQuitEvent;
+        public event VoidDelegate OnApplicationAwakeEvent;
+        public event VoidDelegate OnFixedUpdateEvent;
+        public event VoidDelegate OnUpdateEvent;
 
         public delegate void BoolDelegate(bool value);
-        public delegate void VoideDelegate();
+        public delegate void VoidDelegate();
 
         /// <summary>
         /// Raised during this object's own Awake, so handlers subscribed later never receive it.
@@ -31,7 +31,7 @@ namespace Pelsara.Galaga
         /// </summary>
         private void OnApplicationPause(bool pause)
         {
-            DistpachOnApplicationPauseEvent(pause);
+            DispatchOnApplicationPauseEvent(pause);
         }
 
         private void OnApplicationQuit()
@@ -60,7 +60,7 @@ namespace Pelsara.Galaga
             }
         }
 
-        private void DistpachOnApplicationPauseEvent(bool pause)
+        private void DispatchOnApplicationPauseEvent(bool pause)
         {
             if (OnApplicationPauseEvent != null)
             {

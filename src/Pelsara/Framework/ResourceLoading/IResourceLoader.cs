@@ -24,6 +24,6 @@ namespace Pelsara.Framework.ResourceLoading
         /// <summary>
         /// Looks up by Unity asset GUID rather than by load id.
         /// </summary>
-        IResourceReference ReferencyByGUID(string guid);
+        IResourceReference ReferenceByGUID(string guid);
     }
 }

@@ -18,7 +18,7 @@ namespace Pelsara.Galaga.Pooling
 
 		Dictionary<TEnum, TData> dataDictionary;
 
-		public int Lenght
+		public int Length
 		{
 			get
 			{
@@ -64,7 +64,7 @@ namespace Pelsara.Galaga.Pooling
 
 		public GameObject GetPrefab(int index)
 		{
-			// Index must be in 0 to Lenght - 1, or ElementAt throws.
+			// Index must be in 0 to Length - 1, or ElementAt throws.
 			var element = dataDictionary.ElementAt(index);
 			var data = element.Value;
 

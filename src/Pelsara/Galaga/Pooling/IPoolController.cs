@@ -13,6 +13,6 @@ namespace Pelsara.Galaga.Pooling
 
         GameObject GetPrefab(int index);
 
-        int Lenght { get; }
+        int Length { get; }
     }
 }

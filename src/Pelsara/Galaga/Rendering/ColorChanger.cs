@@ -37,8 +37,8 @@ namespace Pelsara.Galaga.Rendering
 
                 for (int j = 0; j < config.PropertyIds.Length; j++)
                 {
-                    var propertId = config.PropertyIds[j];
-                    propertyBlock.SetColor(propertId, config.TargetColor);
+                    var propertyId = config.PropertyIds[j];
+                    propertyBlock.SetColor(propertyId, config.TargetColor);
                 }
 
                 config.TargetRenderer.SetPropertyBlock(propertyBlock);

@@ -57,11 +57,11 @@ namespace Pelsara.Galaga.RewardBox
 
         private Vector2 textureOffset = new Vector2();
 
-        public static RewardBoxVisual CreateInstance(GameObject rewardBoxPrefab, Transform parentTranform)
+        public static RewardBoxVisual CreateInstance(GameObject rewardBoxPrefab, Transform parentTransform)
         {
             var instance = UnityEngine.Object.Instantiate(rewardBoxPrefab).GetComponent<RewardBoxVisual>();
 
-            instance.transform.SetParent(parentTranform);
+            instance.transform.SetParent(parentTransform);
             instance.transform.localPosition = Vector3.zero;
             // The box sits turned 90 degrees about Y inside its parent.
             instance.transform.localRotation = Quaternion.Euler(0f, 90f, 0f);

@@ -77,7 +77,7 @@ namespace Pelsara.Galaga.UI.Screens
         ServiceReference<ILocalizationService> localizationService;
         ServiceReference<ConfigService> configService;
         ServiceReference<GameAnalytic> gameAnalyticsService;
-        ServiceReference<NotificationController> notitificationService;
+        ServiceReference<NotificationController> notificationService;
         ServiceReference<CloudService> cloudService;
 
         PlayerShipType playerShipType;
@@ -134,7 +134,7 @@ namespace Pelsara.Galaga.UI.Screens
 
             if (playerSaveDataService.Reference.PlayerSaveData.Coins.HasAmount(cost))
             {
-                notitificationService.Reference.RegisterForNotification();
+                notificationService.Reference.RegisterForNotification();
                 abilityUpgrade.Buy();
 
                 playerSaveDataService.Reference.PlayerSaveData.Coins.RemoveAmount(cost);

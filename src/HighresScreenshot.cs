@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class HighresScreenshot : MonoBehaviour
 {
-  int N;
+  int screenshotNumber;
   bool paused;
 
     // Use this for initialization
     void Start()
     {
         // GetInt returns 0 for a missing key, so the first capture is Screenshot1.png.
-        N = PlayerPrefs.GetInt("ScreenshotNumber");
+        screenshotNumber = PlayerPrefs.GetInt("ScreenshotNumber");
     }
 
     // Update is called once per frame
@@ -17,11 +17,11 @@ public class HighresScreenshot : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.K))
         {
-            N++;
-            PlayerPrefs.SetInt("ScreenshotNumber", N);
+            screenshotNumber++;
+            PlayerPrefs.SetInt("ScreenshotNumber", screenshotNumber);
 
             // Supersize 3 renders at triple resolution, e.g. 1920x1080 becomes 5760x3240.
-            Application.CaptureScreenshot("Screenshot" + N + ".png", 3);
+            Application.CaptureScreenshot("Screenshot" + screenshotNumber + ".png", 3);
         }
 
         if (Input.GetKeyDown(KeyCode.L))

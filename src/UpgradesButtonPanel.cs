@@ -21,8 +21,8 @@ public class UpgradesButtonPanel : MonoBehaviour
     /// <summary>
     /// Random.Range with ints excludes its maximum, so this pair always yields 2.
     /// </summary>
-    private const int MINIMUM_REWARD_VIDEO_CHANCE = 2;
-    private const int MAXIMUM_REWARD_VIDEO_CHANCE = 3;
+    private const int MINIMUM_PLAYS_UNTIL_REWARD_VIDEO = 2;
+    private const int MAXIMUM_PLAYS_UNTIL_REWARD_VIDEO = 3;
 
     private const string EXTRA_COINS_REWARD_VIDEO_COUNT = "UPGRADES_EXTRA_COINS_REWARD_VIDEO_COUNT";
 
@@ -35,7 +35,7 @@ public class UpgradesButtonPanel : MonoBehaviour
         get { return PlayerPrefs.GetInt(EXTRA_COINS_REWARD_VIDEO_COUNT, GetNewPlaysUntilVideoIsAvailable()); }
         set { PlayerPrefs.SetInt(EXTRA_COINS_REWARD_VIDEO_COUNT, value); }
     }
-    private int GetNewPlaysUntilVideoIsAvailable() => UnityEngine.Random.Range(MINIMUM_REWARD_VIDEO_CHANCE, MAXIMUM_REWARD_VIDEO_CHANCE);
+    private int GetNewPlaysUntilVideoIsAvailable() => UnityEngine.Random.Range(MINIMUM_PLAYS_UNTIL_REWARD_VIDEO, MAXIMUM_PLAYS_UNTIL_REWARD_VIDEO);
 
     [SerializeField]
     Text moreCoinsText = null;

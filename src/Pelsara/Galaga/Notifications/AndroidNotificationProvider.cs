@@ -18,11 +18,11 @@ namespace Pelsara.Galaga.Notifications
             EtceteraAndroid.cancelNotification(MAPLES_SPOTTED_NOTIFICATION_ID);
         }
 
-        public void ScheduleLocalAndroidNotification(TimeSpan targetFireDateTime, string targetTitle, string targetMessage, int notificationID, string groupKey)
+        public void ScheduleLocalAndroidNotification(TimeSpan timeFromNow, string targetTitle, string targetMessage, int notificationID, string groupKey)
         {
             // The TimeSpan is a delay from now, passed as whole seconds. For example, 1 h 30 min
             // becomes 5400.
-            AndroidNotificationConfiguration notificationConfiguration = new AndroidNotificationConfiguration((long)targetFireDateTime.TotalSeconds, targetTitle, string.Empty, targetMessage)
+            AndroidNotificationConfiguration notificationConfiguration = new AndroidNotificationConfiguration((long)timeFromNow.TotalSeconds, targetTitle, string.Empty, targetMessage)
             {
                 sound = true,
                 vibrate = true,
@@ -43,7 +43,7 @@ namespace Pelsara.Galaga.Notifications
             //Do nothing for Android yet
         }
 
-        public override void ScheduleLocalNotification(TimeSpan targetFireDateTime, string targetTitle, string targetMessage)
+        public override void ScheduleLocalNotification(TimeSpan timeFromNow, string targetTitle, string targetMessage)
         {
             //Do Nothing
         }

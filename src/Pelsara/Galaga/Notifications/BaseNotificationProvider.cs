@@ -25,7 +25,7 @@ namespace Pelsara.Galaga.Notifications
         
         public abstract void ClearAllNotifications();
 
-        public abstract void ScheduleLocalNotification(TimeSpan targetFireDateTime, string targetTitle, string targetMessage);
+        public abstract void ScheduleLocalNotification(TimeSpan timeFromNow, string targetTitle, string targetMessage);
 
         public abstract void RegisterForNotification();
 

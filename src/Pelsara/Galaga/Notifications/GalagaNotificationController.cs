@@ -71,11 +71,11 @@ namespace Pelsara.Galaga.Notifications
             ScheduleNotifications();
         }
         
-        private void OnApplicationPause(bool value)
+        private void OnApplicationPause(bool isPaused)
         {
             // True means the app is going to the background, so notifications are scheduled. False
             // means it is returning, so pending ones are cancelled.
-            if (value)
+            if (isPaused)
                 ScheduleNotifications();
             else
                 CancelAllNotifications();
@@ -120,9 +120,9 @@ namespace Pelsara.Galaga.Notifications
             PlayerShipType[] AllShips = (PlayerShipType[])Enum.GetValues(typeof(PlayerShipType));
             Dictionary<PlayerShipType, List<AbilityUpgrade>> RunningUpgrades = GetRunningUpgrades(AllShips);
 
-            foreach (KeyValuePair<PlayerShipType, List<AbilityUpgrade>> list in RunningUpgrades)
+            foreach (KeyValuePair<PlayerShipType, List<AbilityUpgrade>> shipUpgrades in RunningUpgrades)
             {
-                foreach (AbilityUpgrade ability in list.Value)
+                foreach (AbilityUpgrade ability in shipUpgrades.Value)
                 {
                     string abilityName = ability.AbilityConfig.AbilityName;
                     string AbilityNameString = localizationService.Reference.GetString(abilityName);
@@ -145,12 +145,12 @@ namespace Pelsara.Galaga.Notifications
 
         }
 
-        public void ScheduleLocalNotificationWithID(TimeSpan targetFireDateTime, string targetTitle, string targetMessage, int id, string groupKey)
+        public void ScheduleLocalNotificationWithID(TimeSpan timeFromNow, string targetTitle, string targetMessage, int id, string groupKey)
         {
             // Relies on the provider being the Android one, which the base constructor always
             // creates. Any other provider type would throw InvalidCastException here.
             AndroidNotificationProvider provider = (AndroidNotificationProvider)notificationProvider;
-            provider.ScheduleLocalAndroidNotification(targetFireDateTime, targetTitle, targetMessage, id, groupKey);
+            provider.ScheduleLocalAndroidNotification(timeFromNow, targetTitle, targetMessage, id, groupKey);
         }
 
         private int GetNotificationID(PlayerShipType targetShipType, AbilityType abilityType)
@@ -164,12 +164,12 @@ namespace Pelsara.Galaga.Notifications
         {
             List<int> IDList = new List<int>();
             Dictionary<PlayerShipType, List<AbilityUpgrade>> dict = GetRunningUpgrades(targetPlayerShipTypes);
-            foreach (KeyValuePair<PlayerShipType, List<AbilityUpgrade>> list in dict)
+            foreach (KeyValuePair<PlayerShipType, List<AbilityUpgrade>> shipUpgrades in dict)
             {
-                for (int i = 0; i < list.Value.Count; i++)
+                for (int i = 0; i < shipUpgrades.Value.Count; i++)
                 {
-                    AbilityUpgrade ability = list.Value[i];
-                    IDList.Add(GetNotificationID(list.Key, ability.AbilityConfig.GetAbilityType()));
+                    AbilityUpgrade ability = shipUpgrades.Value[i];
+                    IDList.Add(GetNotificationID(shipUpgrades.Key, ability.AbilityConfig.GetAbilityType()));
                 }
             }
 
@@ -183,14 +183,14 @@ namespace Pelsara.Galaga.Notifications
         /// </summary>
         Dictionary<PlayerShipType, List<AbilityUpgrade>> GetRunningUpgrades(params PlayerShipType[] targetPlayerShipTypes)
         {
-            Dictionary<PlayerShipType, List<AbilityUpgrade>> ScheduledUpgradesID = new Dictionary<PlayerShipType, List<AbilityUpgrade>>();
+            Dictionary<PlayerShipType, List<AbilityUpgrade>> runningUpgrades = new Dictionary<PlayerShipType, List<AbilityUpgrade>>();
 
             for (int i = 0; i < targetPlayerShipTypes.Length; i++)
             {
                 PlayerShipType playerShipType = targetPlayerShipTypes[i];
-                if (!ScheduledUpgradesID.ContainsKey(playerShipType))
+                if (!runningUpgrades.ContainsKey(playerShipType))
                 {
-                    ScheduledUpgradesID.Add(playerShipType, new List<AbilityUpgrade>());
+                    runningUpgrades.Add(playerShipType, new List<AbilityUpgrade>());
                 }
 
                 //playerShipConfig is never null. If type doesn't exist, we will have an exception anyway
@@ -201,9 +201,9 @@ namespace Pelsara.Galaga.Notifications
                 {
                     AbilityType abilityType = playerShipConfig.AbilityTypes[j];
                     AbilityUpgrade abilityUpgrade = abilityUpgradeFactory.Reference.GetAbility(playerShipConfig.PlayerShipType, abilityType);
-                    if (abilityUpgrade.IsUpgrading() && !ScheduledUpgradesID[playerShipType].Contains(abilityUpgrade))
+                    if (abilityUpgrade.IsUpgrading() && !runningUpgrades[playerShipType].Contains(abilityUpgrade))
                     {
-                        ScheduledUpgradesID[playerShipType].Add(abilityUpgrade);
+                        runningUpgrades[playerShipType].Add(abilityUpgrade);
                     }
 
                     //Check General Upgrade ability too
@@ -212,14 +212,14 @@ namespace Pelsara.Galaga.Notifications
                     // check keeps it in the list only once.
                     AbilityUpgrade GeneralAbilityUpgrade = abilityUpgradeFactory.Reference.GetAbility(playerShipConfig.PlayerShipType, GeneralUpgradeAbility);
 
-                    if (GeneralAbilityUpgrade.IsUpgrading() && !ScheduledUpgradesID[playerShipType].Contains(GeneralAbilityUpgrade))
+                    if (GeneralAbilityUpgrade.IsUpgrading() && !runningUpgrades[playerShipType].Contains(GeneralAbilityUpgrade))
                     {
-                        ScheduledUpgradesID[playerShipType].Add(GeneralAbilityUpgrade);
+                        runningUpgrades[playerShipType].Add(GeneralAbilityUpgrade);
                     }
                 }
             }
 
-            return ScheduledUpgradesID;
+            return runningUpgrades;
         }
         #endregion
     }

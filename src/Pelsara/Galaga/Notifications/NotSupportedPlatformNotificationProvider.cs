@@ -12,7 +12,7 @@ namespace Pelsara.Galaga.Notifications
             //Do Nothing
         }
 
-        public override void ScheduleLocalNotification(TimeSpan targetFireDateTime, string targetTitle, string targetMessage)
+        public override void ScheduleLocalNotification(TimeSpan timeFromNow, string targetTitle, string targetMessage)
         {
             //Do Nothing
         }

@@ -41,9 +41,9 @@ namespace Pelsara.Galaga.Notifications
         /// Virtual so subclasses can change scheduling. The Android provider's version of this call
         /// does nothing.
         /// </summary>
-        public virtual void ScheduleLocalNotification(TimeSpan targetFireDateTime, string targetTitle, string targetMessage)
+        public virtual void ScheduleLocalNotification(TimeSpan timeFromNow, string targetTitle, string targetMessage)
         {
-            notificationProvider.ScheduleLocalNotification(targetFireDateTime, targetTitle, targetMessage);
+            notificationProvider.ScheduleLocalNotification(timeFromNow, targetTitle, targetMessage);
         }  
         #endregion
     }

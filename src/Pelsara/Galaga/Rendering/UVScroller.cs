@@ -12,7 +12,7 @@ namespace Pelsara.Galaga.Rendering
 		
 		private Renderer meshRenderer;
 		private Vector2 textureOffset = Vector2.zero;
-		private float time;
+		private float deltaTime;
 
 		private void Awake()
 		{
@@ -24,17 +24,17 @@ namespace Pelsara.Galaga.Rendering
 			if (useRealTime)
 			{
 				// Unscaled time keeps the texture scrolling while the time scale is zero.
-				time = Time.unscaledDeltaTime;
+				deltaTime = Time.unscaledDeltaTime;
 			}
 			else
 			{
-				time = Time.deltaTime;
+				deltaTime = Time.deltaTime;
 			}
 
 			// The modulo keeps the offset within (-1, 1) so precision is not lost over long runs.
 			// Negative speeds give negative offsets.
-			textureOffset.x = (textureOffset.x + time * scrollSpeed.x) % 1;
-			textureOffset.y = (textureOffset.y + time * scrollSpeed.y) % 1;
+			textureOffset.x = (textureOffset.x + deltaTime * scrollSpeed.x) % 1;
+			textureOffset.y = (textureOffset.y + deltaTime * scrollSpeed.y) % 1;
 
 			meshRenderer.material.mainTextureOffset = textureOffset;
 		}

@@ -8,8 +8,8 @@ namespace Pelsara.GalagaGameplay.Miscellaneous
         {
             // The int overload excludes the maximum, giving whole degrees from 0 to 359 on each
             // axis.
-            Vector3 direction = new Vector3(Random.Range(0, 360), Random.Range(0, 360), Random.Range(0, 360));
-            transform.rotation = Quaternion.Euler(direction);
+            Vector3 eulerAngles = new Vector3(Random.Range(0, 360), Random.Range(0, 360), Random.Range(0, 360));
+            transform.rotation = Quaternion.Euler(eulerAngles);
         }
     }
 }

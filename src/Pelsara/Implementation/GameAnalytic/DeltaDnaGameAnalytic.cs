@@ -7,9 +7,9 @@ namespace Pelsara.Implementation.GameAnalytic
     /// </summary>
     public class DeltaDnaGameAnalytic : GameAnalytic
     {
-        public override void RecordEvent(GameEvent targetEventBuilder = null)
+        public override void RecordEvent(GameEvent gameEvent = null)
         {
-            DDNA.Instance.RecordEvent(targetEventBuilder);
+            DDNA.Instance.RecordEvent(gameEvent);
         }
 
         /// <summary>

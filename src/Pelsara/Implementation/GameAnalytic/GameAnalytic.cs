@@ -9,6 +9,6 @@ namespace Pelsara.Implementation.GameAnalytic
         /// <summary>
         /// The event may be omitted and then defaults to null.
         /// </summary>
-        public abstract void RecordEvent( GameEvent targetEventBuilder = null );
+        public abstract void RecordEvent( GameEvent gameEvent = null );
     }
 }

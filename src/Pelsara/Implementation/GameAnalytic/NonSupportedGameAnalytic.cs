@@ -6,7 +6,7 @@ namespace Pelsara.Implementation.GameAnalytic
     /// </summary>
     public class NonSupportedGameAnalytic : GameAnalytic
     {
-        public override void RecordEvent( GameEvent targetEventBuilder )
+        public override void RecordEvent( GameEvent gameEvent )
         {
         }
     }

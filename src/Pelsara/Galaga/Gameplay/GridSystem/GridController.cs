@@ -53,17 +53,17 @@ namespace Pelsara.Galaga.Gameplay.GridSystem
             gridProgression = new List<GridDifficultyConfig>(gridProgressionBalance.dataArray.Length);
             for (int i = 0; i < gridProgressionBalance.dataArray.Length; i++)
             {
-                GridProgressionBalanceData blata = gridProgressionBalance.dataArray[i];
+                GridProgressionBalanceData balanceData = gridProgressionBalance.dataArray[i];
                 GridDifficultyConfig config = new GridDifficultyConfig
                 {
-                    GridName = blata.Gridname,
-                    Tier = blata.Tier,
-                    IntervalBetweenAttacks = blata.IntervalBetweenAttacks,
-                    MaxSimultaneosAttack = blata.Maxsimultaneosattack,
-                    TransformersPerGrid = blata.Transformerspergrid,
+                    GridName = balanceData.Gridname,
+                    Tier = balanceData.Tier,
+                    IntervalBetweenAttacks = balanceData.IntervalBetweenAttacks,
+                    MaxSimultaneosAttack = balanceData.Maxsimultaneosattack,
+                    TransformersPerGrid = balanceData.Transformerspergrid,
                 };
-                config.SetShootPosition(blata.GridShootPosition);
-                config.SetIntervalBetweenShooter(blata.MinMaxIntervalBetweenShooters);
+                config.SetShootPosition(balanceData.GridShootPosition);
+                config.SetIntervalBetweenShooter(balanceData.MinMaxIntervalBetweenShooters);
                 gridProgression.Add(config);
             }
         }

@@ -21,7 +21,7 @@ namespace Pelsara.Galaga.Gameplay.Pickups
         private ServiceReference<GameAnalytic> gameAnalyticsService;
         private ServiceReference<IPlayerSaveDataService> playerDataService;
         private ServiceReference<ILocalizationService> localizationService;
-        private ServiceReference<MapleSpawningService> sectorCreditsService;
+        private ServiceReference<MapleSpawningService> mapleSpawningService;
         private ServiceReference<ConfigService> configService;
 
         protected override float MaxLifeTime
@@ -38,7 +38,7 @@ namespace Pelsara.Galaga.Gameplay.Pickups
             base.PickedUp();
             this.creditsController.Reference.Currency.AddAmount(this.creditsAwardedOnPickUp);
             int currentSector = gameplayController.Reference.SectorController.Sector;
-            sectorCreditsService.Reference.RegisterCreditPickedUpInSector(currentSector);
+            mapleSpawningService.Reference.RegisterCreditPickedUpInSector(currentSector);
             ShowPickedUpMessage();
         }
         

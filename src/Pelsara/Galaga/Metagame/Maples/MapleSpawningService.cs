@@ -44,7 +44,7 @@ namespace Pelsara.Galaga.Metagame.Maples
 
       private MapleSectorData mapleSectorData;
 
-      private Routine resetSpawnData;
+      private Routine resetSpawnDataRoutine;
       private Routine mapleSpawningRoutine;
       private bool shouldSpawnMapleThisRound;
       private bool spawnedMapleThisRound;
@@ -95,10 +95,10 @@ namespace Pelsara.Galaga.Metagame.Maples
          // reloads.
          playerSaveDataService.Reference.OnPlayerDataLoaded += OnPlayerDataLoaded;
          Initialize();
-         gameplayController.WaitForInstance(a =>
+         gameplayController.WaitForInstance(gameplay =>
          {
-            a.SectorController.OnSectorChangedEvent += OnSectorChanged;
-            a.StageFlow.OnStartedStageEvent += OnStartedStage;
+            gameplay.SectorController.OnSectorChangedEvent += OnSectorChanged;
+            gameplay.StageFlow.OnStartedStageEvent += OnStartedStage;
          }, ServiceInstanceState.Ready);
 
          gameStateMachine.WaitForInstance(_ =>
@@ -314,12 +314,12 @@ namespace Pelsara.Galaga.Metagame.Maples
 
       private void StartResetSpawnDataRoutine()
       {
-         if (resetSpawnData != null)
-            resetSpawnData.Stop();
+         if (resetSpawnDataRoutine != null)
+            resetSpawnDataRoutine.Stop();
          // Truncated to whole seconds. ResetSpawnData schedules this again, so the reset repeats
          // every window.
          int timeInSeconds = ((int)GetTimeUntilReset().TotalSeconds);
-         resetSpawnData = Routine.WaitForSeconds(timeInSeconds, skipUpdateTick: true, onCompleted: ResetSpawnData);
+         resetSpawnDataRoutine = Routine.WaitForSeconds(timeInSeconds, skipUpdateTick: true, onCompleted: ResetSpawnData);
       }
 
       public int GetAvailableMaples(int sector)
@@ -336,9 +336,9 @@ namespace Pelsara.Galaga.Metagame.Maples
          if (!CanShowMapleNotification)
             return 0;
 
-         int unlockedSectors = warpSectorService.Reference.GetReachedSector();
+         int reachedSector = warpSectorService.Reference.GetReachedSector();
          int totalAvailable = 0;
-         for (int i = 0; i <= unlockedSectors; i++)
+         for (int i = 0; i <= reachedSector; i++)
             totalAvailable += Mathf.Max(0, mapleSectorData.MaplesAvailablePerSector[i]);
          return totalAvailable;
       }

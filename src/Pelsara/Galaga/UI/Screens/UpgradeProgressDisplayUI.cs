@@ -108,9 +108,9 @@ namespace Pelsara.Galaga.UI.Screens
         /// Rebuilding resets progress and projected progress to 0, so callers must set progress
         /// again afterwards.
         /// </summary>
-        public void SetBlockAmount(int blocks)
+        public void SetBlockAmount(int amount)
         {
-            blockAmount = blocks;
+            blockAmount = amount;
             DeleteBlocks();
             CreateBlocks();
         }
@@ -121,9 +121,9 @@ namespace Pelsara.Galaga.UI.Screens
             UpdateProgress();
         }
 
-        public void SetProjectedProgress(int progress)
+        public void SetProjectedProgress(int projectedProgress)
         {
-            projectedProgress = progress;
+            this.projectedProgress = projectedProgress;
             UpdateProgress();
         }
 

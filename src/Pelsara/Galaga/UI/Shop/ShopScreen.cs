@@ -86,7 +86,7 @@ namespace Pelsara.Galaga.UI.Shop
                 return;
             }
             // The category must be one of those collected in Initialize, otherwise First throws.
-            var foundShopCategory = shopCategories.First((s) => s.ProductCategory == shopCategory);
+            var foundShopCategory = shopCategories.First((category) => category.ProductCategory == shopCategory);
             scrollRectFocus.Focus(foundShopCategory.GetComponent<RectTransform>());
         }
 

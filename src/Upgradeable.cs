@@ -49,8 +49,7 @@ public class Upgradeable
    {
       System.TimeSpan timePassed = new System.TimeSpan(System.DateTime.Now.Ticks - upgradeableData.BoughtTime);
       var upgradeableEntry = upgradeableConfig.GetUpgradeableEntryForLevel(upgradeableData.Level);
-      long timeRemaining = (upgradeableEntry.TimeInMinutes * 60) - (long)timePassed.TotalSeconds;
-      return timeRemaining;
+      return (upgradeableEntry.TimeInMinutes * 60) - (long)timePassed.TotalSeconds;
    }
 
    public int GetCost()

@@ -18,7 +18,7 @@ namespace Pelsara.Galaga.Animations
         {
             // Each flicker is one off phase and one on phase, so the defaults give 1.6 / 6 / 2 ≈
             // 0.133 s per phase.
-            float singleFlickerDuration = flickerDuration / (float)amountOfFlickers / 2f;
+            float singleFlickerDuration = flickerDuration / amountOfFlickers / 2f;
 
             // With amountOfFlickers 0 the division gives infinity, but the loop never runs.
             for (int i = 0; i < amountOfFlickers; i++)

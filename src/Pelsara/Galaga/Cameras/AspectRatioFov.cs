@@ -30,7 +30,7 @@ namespace Pelsara.Galaga.Cameras
 
         private float GetFov()
         {
-            aspect = (float)UnityEngine.Screen.width / (float)UnityEngine.Screen.height;
+            aspect = (float)UnityEngine.Screen.width / UnityEngine.Screen.height;
             // Narrower than the swap ratio: hold the horizontal angle fixed and widen the vertical
             // one; at or above it the vertical angle stays as set.
             if (aspect < swapAspectRatio)

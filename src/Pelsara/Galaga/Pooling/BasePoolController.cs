@@ -65,10 +65,7 @@ namespace Pelsara.Galaga.Pooling
 		public GameObject GetPrefab(int index)
 		{
 			// Index must be in 0 to Length - 1, or ElementAt throws.
-			var element = dataDictionary.ElementAt(index);
-			var data = element.Value;
-
-			return data.Prefab;
+			return dataDictionary.ElementAt(index).Value.Prefab;
 		}
 
 		#endregion

@@ -350,8 +350,7 @@ namespace Pelsara.Implementation.GameAnalytic {
             // value adds a new parameter.
             foreach (Enemy.Type type in Enum.GetValues(typeof(Enemy.Type))) {
                 int killed = achievementService.Reference.CurrentRunAchievementData.AmountOfKilledEnemiesOfType(type);
-                string nameNb = type.ToString();
-                var paramNb = string.Format("nb{0}Killed", nameNb);
+                var paramNb = string.Format("nb{0}Killed", type.ToString());
                 if ( type == Enemy.Type.Bee ) {
                     paramNb = "nbBeesKilled";
                 }

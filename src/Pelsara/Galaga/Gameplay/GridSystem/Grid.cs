@@ -86,8 +86,7 @@ namespace Pelsara.Galaga.Gameplay.GridSystem
                 return GetSlot(targetEnemyShip, targetGridTypeInt, true);
             }
 
-            GridSlot fallbackSlot = MakeRoomForEnemy(targetEnemyShip.Type);
-            return fallbackSlot;
+            return MakeRoomForEnemy(targetEnemyShip.Type);
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace Pelsara.Galaga.Gameplay.Sector
         /// Example: with 5 events at index 2, the result is 2/4 = 0.5. With a single event the
         /// divisor is zero and the result is NaN.
         /// </summary>
-        public float CurrentSectorProgress { get{ return (float)eventIndexInSector / (float)(TotalGameplayEvents - 1); } }//Normalize between 0 - 1
+        public float CurrentSectorProgress { get{ return (float)eventIndexInSector / (TotalGameplayEvents - 1); } }//Normalize between 0 - 1
 
         /// <summary>
         /// Needs a valid sector with at least one event. Listeners here hear of the sector before
